@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum EndStatus {
+	ByZombies,
+	CarCrash,
+	RunOutOfGas,
+	OutOfRange
+}

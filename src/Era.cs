@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum Era {
+	Today,
+	Thisweek,
+	Thismonth,
+	Alltime,
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum HurdleState {
+	Idle,
+	Jump,
+	OnCar,
+	Missed,
+	Dead,
+	Hit
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum MainTab {
+	MILES,
+	KILLS
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum Response {
+	zero,
+	one,
+	two,
+	three,
+	four
+}
