@@ -9,7 +9,7 @@ public class TutorialTransaction : MonoBehaviour
 	
 	public Texture[] TutorialStepImage;
 	
-	public override void Start ()
+	public virtual void Start ()
 	{
 		bool isTutorial = true;
 		movement = 1;
@@ -34,7 +34,7 @@ public class TutorialTransaction : MonoBehaviour
 		((GUITexture)gameObject.guiTexture).pixelInset = inset;
 	}
 	
-	public override void Update ()
+	public virtual void Update ()
 	{
 		
 		if(!PlayerPreferences.isTutorial && GameState.gameState == GameStatus.Tutorial)
@@ -100,7 +100,7 @@ public class TutorialTransaction : MonoBehaviour
 	
 
 	
-	public override void OnGUI(){
+	public virtual void OnGUI(){
 		if(movement == 1)
 		{
 			switch (PlayerPreferences.tutorialStep)

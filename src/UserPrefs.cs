@@ -91,7 +91,7 @@ public class UserPrefs : MonoBehaviour
     public static int count;
     public static float CurrentCarPitch;
 
-    public override void Main()
+    public virtual void Main()
     {
         PlayerPreferences.Load();
     }

@@ -9,7 +9,7 @@ public class Weapons : MonoBehaviour
     [NonSerialized]
     public static bool screenSwitch;
     [NonSerialized]
-    public static Array weaponsArray;
+    public static UnityScript.Lang.Array weaponsArray;
     [NonSerialized]
     public static bool WeaponSlectionClicked;
     [NonSerialized]
@@ -181,7 +181,7 @@ public class Weapons : MonoBehaviour
     {
         float pFireRate = 0.5f;
         float sFireRate = 0.015f;
-        weaponsArray = new Array();
+        weaponsArray = new UnityScript.Lang.Array();
         for (int i = 0; i < StartClickingWeaponMenu.WeaponCollection.length; i++)
         {
             if (RuntimeServices.EqualityOperator((StartClickingWeaponMenu.WeaponCollection[i]), 1))

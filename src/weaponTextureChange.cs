@@ -5,7 +5,7 @@ public class weaponTextureChange : MonoBehaviour
 {
 	public Texture[] weapon;
 
-	public override void Update ()
+	public virtual void Update ()
 	{
 		if(Weapons.CurrentSelectedWeapon == UserPrefs.PISTOL)
 			((GUITexture)guiTexture).texture = weapon[0];

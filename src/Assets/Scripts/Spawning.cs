@@ -512,7 +512,7 @@ public class Spawning : MonoBehaviour
 						{
 							TutorialTransaction.movement = 3;
 							FlurryAndroid.logEvent("Tutorial, Step 6 (Avoid Hitting Obstacle Center) Complete");
-							CyraVio.postToApsalar("Tutorial, Step 6 (Avoid Hitting Obstacle Center) Complete");
+							RRSocialNetworkPluginKit.postToApsalar("Tutorial, Step 6 (Avoid Hitting Obstacle Center) Complete");
 						}
 					}
 				}
@@ -1054,7 +1054,7 @@ public class Spawning : MonoBehaviour
 						{
 							TutorialTransaction.movement = 3;
 							FlurryAndroid.logEvent("Tutorial, Step 7 (Refill fuel to keep on driving) Complete");
-							CyraVio.postToApsalar("Tutorial, Step 7 (Refill fuel to keep on driving) Complete");
+							RRSocialNetworkPluginKit.postToApsalar("Tutorial, Step 7 (Refill fuel to keep on driving) Complete");
 						}
 					}
 					else

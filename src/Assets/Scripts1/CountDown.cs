@@ -111,7 +111,7 @@ public class CountDown : MonoBehaviour
                 // otherwise the game will spring off at resume status, if user pause the game again 
                 // and spring again.as they see the resume status as true, but its not.
 
-                GameControlManager.isResume = false;
+                isResumed = false;
 
                 //kind of reset it back.
                 FlatStadiumGame.LevelPerfect = false;

@@ -82,7 +82,7 @@ public class vehicleMovementPC : MonoBehaviour {
 		{
 			if(PlayerPreferences.fuelAlert == false)
 			{
-				if(carTravelFactor < UserPrefs.speed)
+				if(carTravelFactor < (int)UserPrefs.speed)
 					carTravelFactor ++;
 				else
 					carTravelFactor = (int) UserPrefs.speed;

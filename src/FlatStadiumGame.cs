@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FlatStadiumGame {
+
+	public static bool LevelPerfect;
+}
