@@ -19,15 +19,20 @@ namespace UnityEngine
         public override string ToString()
         {
             string prefix = number >= 0 ? "[" + number + "] " : "";
-            string content = texture != null ? "texture=" + texture : "\"" + text + "\"";
+            string content = texture != null ? "texture=" + texture : "\"" + Escape(text) + "\"";
             switch (kind)
             {
                 case "Button": return prefix + "Button " + content + " style=" + style;
                 case "Toggle": return prefix + "Toggle " + content + (on ? " on" : " off");
-                case "TextField": return prefix + "TextField \"" + text + "\"";
+                case "TextField": return prefix + "TextField \"" + Escape(text) + "\"";
                 case "Slider": return prefix + "Slider " + value.ToString("0.##", CultureInfo.InvariantCulture);
                 default: return "Label " + content;
             }
+        }
+
+        static string Escape(string text)
+        {
+            return text == null ? "" : text.Replace("\n", "\\n").Replace("\t", "\\t");
         }
     }
 

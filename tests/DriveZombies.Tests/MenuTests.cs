@@ -143,7 +143,7 @@ namespace DriveZombies.Tests
         public void StageEndCongratulatesThePlayerAndNextReturnsToMainMenu()
         {
             string listing = Fresh.Start(Fresh.Data(), "--scene", "StageEnd");
-            Assert.Contains("Label \"Congratulations Guest\n\tStage Cleared\"", listing);
+            Assert.Contains("Label \"Congratulations Guest\\n\\tStage Cleared\"", listing);
             GameState.gameState = GameStatus.StageEnd;
             Game.Command("click 0");
             Assert.Equal("MainMenu", PlayerLoop.sceneName);
