@@ -231,21 +231,21 @@ namespace DriveZombies.Tests
                 Fresh.Start(Fresh.Data(), "--server", url);
                 Game.Command("click 3");
                 string miles = Game.Command("wait 1");
-                Assert.Contains("\"\t\t1. \"\nLabel \" 20.0\"\nLabel \" - Ann\"\nLabel \"\t\t2. \"\nLabel \" 12.5\"\nLabel \" - Zed\"\nLabel \"\t\t3. \"\nLabel \" 3.0\"", miles);
-                Assert.Contains("\"\t\t2 of 3\"", miles);
-                Assert.Contains("\"\t\t12.5 Miles\n\"", miles);
+                Assert.Contains("\"\\t\\t1. \"\nLabel \" 20.0\"\nLabel \" - Ann\"\nLabel \"\\t\\t2. \"\nLabel \" 12.5\"\nLabel \" - Zed\"\nLabel \"\\t\\t3. \"\nLabel \" 3.0\"", miles);
+                Assert.Contains("\"\\t\\t2 of 3\"", miles);
+                Assert.Contains("\"\\t\\t12.5 Miles\\n\"", miles);
 
                 string kills = Game.Command("click 2");
-                Assert.Contains("\"\t\t1. \"\nLabel \" 90\"\nLabel \" - Zed\"\nLabel \"\t\t2. \"\nLabel \" 40\"", kills);
-                Assert.Contains("\"\t\t1 of 3\"", kills);
-                Assert.Contains("\"\t\t90 Kills\n\"", kills);
+                Assert.Contains("\"\\t\\t1. \"\nLabel \" 90\"\nLabel \" - Zed\"\nLabel \"\\t\\t2. \"\nLabel \" 40\"", kills);
+                Assert.Contains("\"\\t\\t1 of 3\"", kills);
+                Assert.Contains("\"\\t\\t90 Kills\\n\"", kills);
                 for (int era = 4; era <= 6; era++)
-                    Assert.Contains("\"\t\t1 of 3\"", Game.Command("click " + era));
+                    Assert.Contains("\"\\t\\t1 of 3\"", Game.Command("click " + era));
             }
 
             int errors = PlayerLoop.errors;
             Assert.Contains("Label texture=itemTexture0", Fresh.Start(Fresh.Data(), "--server", url, "--scene", "Leaderboard"));
-            Assert.Contains("\"\t\t0 of 0\"", Game.Command("wait 1"));
+            Assert.Contains("\"\\t\\t0 of 0\"", Game.Command("wait 1"));
             Assert.Equal(errors, PlayerLoop.errors);
         }
 
