@@ -37,6 +37,7 @@ namespace DriveZombies.Tests
             foreach (KeyValuePair<FieldInfo, object> field in initial)
                 field.Key.SetValue(null, field.Value is UnityScript.Lang.Array ? new UnityScript.Lang.Array() : field.Value);
             Time.timeScale = 1f;
+            PlayerLoop.Tilt(0f, 0f);
         }
 
         // Starts the game as `dotnet run --project host -- ARGS --data DATA` does, in a new process state.
