@@ -121,7 +121,7 @@ namespace DriveZombies.Host
             return child;
         }
 
-        // A zombie: the clips its scripts play and the health bar over its head.
+        // A zombie: its animation and the health bar over its head.
         static Transform Zombie(string name)
         {
             GameObject zombie = new GameObject(name);

@@ -21,7 +21,7 @@ namespace DriveZombies.Tests
         }
 
         // A run past its countdown on a road that spawns no hurdles.
-        static string Drive()
+        public static string Drive()
         {
             Start(true);
             GUIMaker.numelem1 = 0;
