@@ -146,11 +146,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             WakeUp();
             foreach (Behaviour behaviour in Behaviours(true))
-                if (!behaviour.started)
-                {
-                    behaviour.started = true;
-                    Send(behaviour, "Start");
-                }
+                StartOnce(behaviour);
             if (!focusSent)
             {
                 focusSent = true;
@@ -198,7 +194,18 @@ namespace UnityEngine
         {
             foreach (Behaviour behaviour in Behaviours(false))
                 if (behaviour.enabled && behaviour.owner.activeInHierarchy && !behaviour.destroyed)
+                {
+                    StartOnce(behaviour);
                     Send(behaviour, message);
+                }
+        }
+
+        static void StartOnce(Behaviour behaviour)
+        {
+            if (behaviour.started)
+                return;
+            behaviour.started = true;
+            Send(behaviour, "Start");
         }
 
         static List<Behaviour> Behaviours(bool enabledOnly)

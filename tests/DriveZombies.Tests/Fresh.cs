@@ -51,5 +51,22 @@ namespace DriveZombies.Tests
             Game.Start(all);
             return Game.Listing();
         }
+
+        // Runs a command and answers the log lines it printed followed by the listing.
+        public static string Logged(string command)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                string listing = Game.Command(command);
+                return output + listing;
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
     }
 }

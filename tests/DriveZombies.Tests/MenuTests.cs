@@ -8,28 +8,6 @@ namespace DriveZombies.Tests
 {
     public class MenuTests
     {
-        // Runs a command and answers the log lines it printed followed by the listing.
-        static string Logged(string command)
-        {
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                string listing = Game.Command(command);
-                return output + listing;
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-        }
-
-        // The level was loaded, or, where no builder is registered for it, the engine said it couldn't be.
-        static void Opened(string scene, string output)
-        {
-            Assert.True(PlayerLoop.sceneName == scene || output.Contains("log: level '" + scene + "' couldn't be loaded"), output);
-        }
 
         [Fact]
         public void TheNameChangedInSettingsIsStillThereAfterARestart()
@@ -97,9 +75,9 @@ namespace DriveZombies.Tests
         public void InfoLikesLogTheAddressTheyOpen()
         {
             Fresh.Start(Fresh.Data(), "--scene", "InfoMenu");
-            Assert.Contains("log: open URL http://www.facebook.com/examplegamepage", Logged("click 1"));
+            Assert.Contains("log: open URL http://www.facebook.com/examplegamepage", Fresh.Logged("click 1"));
             Assert.True(PlayerPreferences.fbLike);
-            Assert.Contains("log: open URL https://twitter.com/example_game", Logged("click 2"));
+            Assert.Contains("log: open URL https://twitter.com/example_game", Fresh.Logged("click 2"));
             Assert.True(PlayerPreferences.twLike);
         }
 
@@ -128,7 +106,8 @@ namespace DriveZombies.Tests
             Fresh.Start(Fresh.Data(), "--scene", "Menue_Scene");
             Assert.Contains("[0] TextField \"5\"", Game.Command("type 0 5"));
             Assert.Equal(5, GUIMaker.fuelContainerLvl_0);
-            Opened("Main Scene", Logged("click 10"));
+            Game.Command("click 10");
+            Assert.Equal("Main Scene", PlayerLoop.sceneName);
 
             Fresh.Start(Fresh.Data(), "--scene", "SoundSwitch");
             Game.Command("click 1");
@@ -154,7 +133,8 @@ namespace DriveZombies.Tests
         public void LockedStartMenusBackButtonOpensStartClickingMenu()
         {
             Fresh.Start(Fresh.Data(), "--scene", "StartClickingMenuLocked");
-            Opened("StartClickingMenu", Logged("click 2"));
+            Game.Command("click 2");
+            Assert.Equal("StartClickingMenu", PlayerLoop.sceneName);
         }
     }
 }

@@ -174,19 +174,8 @@ namespace DriveZombies.Tests
             Drive();
             GameObject.Find("HUD").GetComponent<HUD>().milesDriven = 9999.4f;
             PlayerPreferences.totalKills = 77;
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                Assert.StartsWith("-- scene LoadingScene", Game.Command("wait 10"));
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            Assert.StartsWith("-- scene StageEnd", Game.Command("wait 10"));
             Assert.Equal(GameStatus.StageEnd, GameState.gameState);
-            Assert.True(PlayerLoop.sceneName == "StageEnd" || output.ToString().Contains("log: level 'StageEnd' couldn't be loaded"));
             Assert.Contains("int\ttotalKills\t77", File.ReadAllText(Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt")));
         }
     }

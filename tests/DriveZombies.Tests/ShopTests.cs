@@ -32,22 +32,6 @@ namespace DriveZombies.Tests
             return Post(server, "pageName", "syncCall.aspx", "imei", RRSocialNetworkPluginKit.getIMEI());
         }
 
-        // Runs a command and answers the log lines it printed followed by the listing.
-        static string Logged(string command)
-        {
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                string listing = Game.Command(command);
-                return output + listing;
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-        }
 
         // A new start of the program whose coin shop has taken the coins the server holds for this device.
         static string Synced(Server server, int coins, string scene)
@@ -78,7 +62,7 @@ namespace DriveZombies.Tests
                 Assert.Equal(20, PlayerPreferences.coinCount);
                 Assert.False(PlayerPreferences.AmericanClassicLock);
 
-                string output = Logged("click 5");
+                string output = Fresh.Logged("click 5");
                 Assert.Contains("log: billing: BuyProduct coinspkg1 unpaid", output);
                 Assert.Contains("log: Flurry logEvent Purchase, Error (Error: no store on this machine: coinspkg1 not paid)", output);
                 Assert.True(PlayerPreferences.CopCarLock);
@@ -108,7 +92,7 @@ namespace DriveZombies.Tests
                 Assert.False(PlayerPreferences.AmericanClassicLock);
 
                 Assert.Contains("( 7 / 7 )", Game.Command("click 1"));
-                Assert.Contains("log: billing: BuyProduct coinspkg1 unpaid", Logged("click 2"));
+                Assert.Contains("log: billing: BuyProduct coinspkg1 unpaid", Fresh.Logged("click 2"));
                 Assert.True(PlayerPreferences.CopCarLock);
                 Assert.Equal(35, PlayerPreferences.coinCount);
                 Assert.Contains("<TotalCoins>35</TotalCoins>", ServerCoins(server));
@@ -126,7 +110,7 @@ namespace DriveZombies.Tests
             {
                 Synced(server, 40, "StartClickingWeaponMenu");
                 Assert.Contains("Label \"(3 selected)\"", Game.Command("show"));
-                Assert.Contains("log: billing: BuyProduct coinspkg3 unpaid", Logged("click 1"));
+                Assert.Contains("log: billing: BuyProduct coinspkg3 unpaid", Fresh.Logged("click 1"));
                 Assert.True(PlayerPreferences.MiniGunLock);
 
                 Game.Command("click 2");
@@ -148,8 +132,8 @@ namespace DriveZombies.Tests
                 Assert.Equal(3, StartClickingWeaponMenu.WeaponCollection.length);
                 Assert.Equal(4, StartClickingWeaponMenu.WeaponCollection[2]);
 
-                string output = Logged("click 6");
-                Assert.True(PlayerLoop.sceneName == "LoadingScene" || output.Contains("log: level 'LoadingScene' couldn't be loaded"), output);
+                Game.Command("click 6");
+                Assert.Equal("Main Scene", PlayerLoop.sceneName);
             }
         }
 
@@ -166,7 +150,7 @@ namespace DriveZombies.Tests
                 Assert.Equal(10, PlayerPreferences.coinCount);
                 Assert.Equal(1, PlayerPreferences.weaponsPurchased);
 
-                Assert.Contains("log: billing: BuyProduct coinspkg2 unpaid", Logged("click 3"));
+                Assert.Contains("log: billing: BuyProduct coinspkg2 unpaid", Fresh.Logged("click 3"));
                 Assert.True(PlayerPreferences.SniperLock);
                 Assert.Equal(10, PlayerPreferences.coinCount);
                 Assert.Contains("<TotalCoins>10</TotalCoins>", ServerCoins(server));
@@ -182,7 +166,7 @@ namespace DriveZombies.Tests
                 Fresh.Start(Fresh.Data(), "--server", server.Url, "--scene", "CoinMenu");
                 Assert.Contains("Label \"YOU HAVE 55 COINS.\"", Game.Command("wait 1"));
                 for (int i = 1; i <= 5; i++)
-                    Assert.Contains("log: billing: BuyProduct coinspkg" + i + " unpaid", Logged("click " + i));
+                    Assert.Contains("log: billing: BuyProduct coinspkg" + i + " unpaid", Fresh.Logged("click " + i));
                 Assert.Equal(55, PlayerPreferences.coinCount);
 
                 GameObject.Find("CoinMenu").GetComponent<CoinMenu>().purchaseSuccessful("coinspkg1,GPA.0001");
