@@ -103,7 +103,7 @@ namespace DriveZombies.Host
             foreach (GUIControl control in PlayerLoop.controls)
                 listing.Append(control).Append('\n');
             foreach (GUIText text in PlayerLoop.texts)
-                listing.Append("GUIText " + text.name + ": \"" + text.text + "\"\n");
+                listing.Append("GUIText " + text.name + ": \"" + text.text.Replace("\n", "\\n").Replace("\t", "\\t") + "\"\n");
             return listing.ToString();
         }
     }

@@ -73,7 +73,7 @@ namespace DriveZombies.Tests
             PlayerPreferences.bestKills = 40;
             GUIMaker.numelem1 = 0;
             string listing = Game.Command("wait 190");
-            Assert.Contains("GUIText BestStats: \"Your Best:\n12.5 Miles\n40 Kills\"", listing);
+            Assert.Contains("GUIText BestStats: \"Your Best:\\n12.5 Miles\\n40 Kills\"", listing);
             Assert.True(engine.isPlaying && engine.pitch < 0.5f);
             float z = Car().position.z;
 
