@@ -57,7 +57,7 @@ namespace DriveZombies.Host
             Add<HUD>("HUD");
             Add<CountDown>("Count Down");
             Add<QuitConfirmationDialog>("QuitConfirmationDialog");
-            Add<AfterLosingMenu>("AfterLosingDialog");
+            BlankTextures(Add<AfterLosingMenu>("AfterLosingDialog"));
 
             Transform zombie = Zombie("Zombie");
             Transform femaleZombie = Zombie("femaleZombie");

@@ -7,13 +7,13 @@ namespace DriveZombies.Tests
 {
     public class CombatTests
     {
-        static Spawning Spawning()
+        public static Spawning Spawning()
         {
             return RunTests.Car().GetComponent<Spawning>();
         }
 
         // Takes a hurdle out of its pool and puts it on the road at x, `ahead` in front of the car.
-        static Transform Place(UnityScript.Lang.Array pool, float x, float ahead)
+        public static Transform Place(UnityScript.Lang.Array pool, float x, float ahead)
         {
             Hurdle hurdle = (Hurdle)pool.shift();
             hurdle.@object.position = new Vector3(x, hurdle.@object.position.y, RunTests.Car().position.z + ahead);
@@ -299,7 +299,7 @@ namespace DriveZombies.Tests
             Assert.Contains("state GameOver end ByZombies", Game.Command("wait 45"));
         }
 
-        static int Private(Spawning spawning, string name)
+        public static int Private(Spawning spawning, string name)
         {
             return (int)typeof(Spawning).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spawning);
         }

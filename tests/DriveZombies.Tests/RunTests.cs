@@ -10,9 +10,9 @@ namespace DriveZombies.Tests
     {
         // A run as StartClickingWeaponMenu starts it (AK-47, SMG, 1911 Pistol chosen), with the profile's tutorial
         // done or not; the first listing is the last frame of LoadingScene, with "Main Scene" just built.
-        public static string Start(bool tutorialDone)
+        public static string Start(bool tutorialDone, string server = Game.LocalServer)
         {
-            string listing = Fresh.Start(Fresh.Data(), "--scene", "LoadingScene");
+            string listing = Fresh.Start(Fresh.Data(), "--scene", "LoadingScene", "--server", server);
             PlayerPreferences.isTutorial = tutorialDone;
             StartClickingWeaponMenu.WeaponCollection = new UnityScript.Lang.Array();
             foreach (int weapon in new[] { 3, 2, 1 })

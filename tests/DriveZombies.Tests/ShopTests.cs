@@ -13,7 +13,7 @@ namespace DriveZombies.Tests
         static readonly HttpClient client = new HttpClient();
 
         // A form posted to the server stand-in as another client would; answers its XML.
-        static string Post(Server server, params string[] fields)
+        public static string Post(Server server, params string[] fields)
         {
             List<KeyValuePair<string, string>> form = new List<KeyValuePair<string, string>>();
             for (int i = 0; i + 1 < fields.Length; i += 2)
@@ -22,12 +22,12 @@ namespace DriveZombies.Tests
         }
 
         // The server's coin ledger for this device gains coins, as an achievement earned on it would.
-        static void Earn(Server server, int coins)
+        internal static void Earn(Server server, int coins)
         {
             Post(server, "pageName", "availAchievement.aspx", "imei", RRSocialNetworkPluginKit.getIMEI(), "gainedCoins", coins.ToString());
         }
 
-        static string ServerCoins(Server server)
+        public static string ServerCoins(Server server)
         {
             return Post(server, "pageName", "syncCall.aspx", "imei", RRSocialNetworkPluginKit.getIMEI());
         }

@@ -683,6 +683,7 @@ public class AfterLosingMenu : MonoBehaviour {
 				
 					if(checkGameOver == 1) {
 						checkGameOver = 2;
+						PlayerPreferences.updateProgress();
 						PlayerPreferences.Save();
 						requestStatus = true;
 						StartCoroutine(Request());
