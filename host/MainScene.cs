@@ -54,6 +54,10 @@ namespace DriveZombies.Host
             weapons.ammoCount = Child(weapons.gameObject, "Ammo").AddComponent<GUIText>();
             Child(weapons.gameObject, "SwitchWeapon").AddComponent<SwitchWeapon>().weaponImg = Blanks("weaponImg", 8);
 
+            TutorialTransaction tutorial = Add<GUITexture>("TutorialTransaction").gameObject.AddComponent<TutorialTransaction>();
+            tutorial.TutorialStepImage = Blanks("TutorialStep", 8);
+            Add<GUIText>("TutorialInstruction").gameObject.AddComponent<TutorialInstruction>();
+
             Add<HUD>("HUD");
             Add<CountDown>("Count Down");
             Add<QuitConfirmationDialog>("QuitConfirmationDialog");
