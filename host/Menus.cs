@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 namespace DriveZombies.Host
@@ -37,9 +36,7 @@ namespace DriveZombies.Host
             PlayerPreferences preferences = Profile();
             AchievementMenu menu = Add<AchievementMenu>("AchievementMenu");
             menu.playerPreferencesScript = preferences;
-            foreach (FieldInfo field in typeof(AchievementMenu).GetFields())
-                if (typeof(Texture).IsAssignableFrom(field.FieldType))
-                    field.SetValue(menu, Blank(field.Name));
+            BlankTextures(menu);
         }
 
         static void MenueScene()

@@ -20,7 +20,7 @@ namespace DriveZombies.Host
         static void BlankTextures(MonoBehaviour menu)
         {
             foreach (FieldInfo field in menu.GetType().GetFields())
-                if (field.FieldType == typeof(Texture))
+                if (typeof(Texture).IsAssignableFrom(field.FieldType))
                     field.SetValue(menu, Blank(field.Name));
         }
 

@@ -14,11 +14,6 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
         }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")";
-        }
     }
 
     public struct Vector3
@@ -63,11 +58,6 @@ namespace UnityEngine
                 float m = (float)Math.Sqrt(x * x + y * y + z * z);
                 return m > 1e-5f ? this * (1f / m) : new Vector3(0, 0, 0);
             }
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")";
         }
     }
 

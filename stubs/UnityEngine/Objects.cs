@@ -65,11 +65,6 @@ namespace UnityEngine
         {
             PlayerLoop.DestroyLater(obj, t);
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public sealed class GameObject : Object
