@@ -31,6 +31,11 @@ namespace DriveZombies.Host
             engine.loop = true;
             engine.gameObject.AddComponent<SoundManagerCar>();
             Add<AudioSource>("FuelCollectSound").gameObject.AddComponent<FuelCollectSound>().slurpingFuelSound = Clip("slurpingFuelSound");
+            AudioSource music = Add<AudioSource>("BackroundSoundManager");
+            music.clip = Clip("music");
+            music.loop = true;
+            music.gameObject.AddComponent<BackroundSoundManager>().startUpSound = Clip("startUpSound");
+            Add<GUIText>("FPS").gameObject.AddComponent<FPS>();
 
             Child(Add<GUITexture>("ZombieKillCount").gameObject, "ZombieKilled").AddComponent<GUIText>();
             Child(Add<GUITexture>("MilesMeter").gameObject, "Miles").AddComponent<GUIText>();

@@ -50,6 +50,9 @@ namespace DriveZombies.Host
             Profile();
             Add<SoundSwitch>("SoundSwitch");
             Add<button>("button");
+            joltAnim jolt = Add<joltAnim>("joltAnim");
+            jolt.zombie = Add<Animation>("zombie").transform;
+            jolt.suv = Add<Animation>("suv").transform;
         }
 
         static void StageEnd()

@@ -14,6 +14,7 @@ namespace DriveZombies.Host
             PlayerLoop.Register("StartClickingWeaponMenu", StartClickingWeaponMenu);
             PlayerLoop.Register("ArsenalMenu", ArsenalMenu);
             PlayerLoop.Register("CoinMenu", CoinMenu);
+            PlayerLoop.Register("AppCircleMenu", AppCircleMenu);
             PlayerLoop.Register("Leaderboard", Leaderboard);
         }
 
@@ -63,6 +64,11 @@ namespace DriveZombies.Host
         {
             PlayerPreferences preferences = Profile();
             Add<CoinMenu>("CoinMenu").playerPreferencesScript = preferences;
+        }
+
+        static void AppCircleMenu()
+        {
+            Add<AppCircleMenu>("AppCircleMenu");
         }
 
         static void Leaderboard()

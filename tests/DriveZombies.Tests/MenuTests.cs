@@ -110,6 +110,7 @@ namespace DriveZombies.Tests
             Assert.Equal("Main Scene", PlayerLoop.sceneName);
 
             Fresh.Start(Fresh.Data(), "--scene", "SoundSwitch");
+            Assert.True(GameObject.Find("zombie").GetComponent<Animation>().IsPlaying("jolt"));
             Game.Command("click 1");
             Assert.False(SoundSwitch.carSound);
             Assert.Contains("[3] Button \"Settings\"", Game.Command("click 0"));

@@ -130,9 +130,12 @@ namespace DriveZombies.Tests
         [Fact]
         public void PauseStopsTimeUntilResumeGoesBackThroughTheCountdown()
         {
-            Drive();
+            Assert.Contains("GUIText FPS: \"FPS = 30.00\"", Drive());
+            AudioSource music = GameObject.Find("BackroundSoundManager").audio;
+            Assert.True(music.isPlaying);
             Assert.Contains("state Pause", Game.Command("click 0"));
             Assert.Equal(0f, Time.timeScale);
+            Assert.False(music.isPlaying);
             float z = Car().position.z;
             Assert.Contains("[0] Button \"\" style=resumebtn", Game.Command("wait 30"));
             Assert.Equal(z, Car().position.z);

@@ -168,6 +168,10 @@ namespace DriveZombies.Tests
                 for (int i = 1; i <= 5; i++)
                     Assert.Contains("log: billing: BuyProduct coinspkg" + i + " unpaid", Fresh.Logged("click " + i));
                 Assert.Equal(55, PlayerPreferences.coinCount);
+                string freeCoins = Fresh.Logged("click 6");
+                Assert.Contains("log: AppCircle: no offers are available on this machine", freeCoins);
+                Assert.Contains("-- scene CoinMenu", freeCoins);
+                Assert.Contains("Label \"YOU HAVE 55 COINS.\"", Game.Command("wait 1"));
 
                 GameObject.Find("CoinMenu").GetComponent<CoinMenu>().purchaseSuccessful("coinspkg1,GPA.0001");
                 Assert.Equal(85, PlayerPreferences.coinCount);
