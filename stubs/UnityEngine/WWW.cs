@@ -1,4 +1,5 @@
-// Stand-in for Unity 4's WWW and WWWForm: a real HTTP POST of the form fields, sent in the background.
+// Stand-in for Unity 4's WWW and WWWForm: a real HTTP POST of the form fields, sent in the background,
+// one request at a time in the order the game makes them (each waits for the one made before it).
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -19,16 +20,19 @@ namespace UnityEngine
     public sealed class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        static Task last = Task.CompletedTask;
         readonly Task<string> request;
         string errorText;
 
         public WWW(string url, WWWForm form)
         {
-            request = Post(url, form.fields);
+            request = Post(last, url, form.fields);
+            last = request;
         }
 
-        async Task<string> Post(string url, List<KeyValuePair<string, string>> fields)
+        async Task<string> Post(Task before, string url, List<KeyValuePair<string, string>> fields)
         {
+            await before;
             try
             {
                 using (HttpResponseMessage response = await client.PostAsync(url, new FormUrlEncodedContent(fields)))
