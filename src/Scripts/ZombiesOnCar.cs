@@ -338,6 +338,7 @@ public class ZombiesOnCar
 		
 		else if(state ==HurdleState.Hit)
 		{
+			byHitByCar = true; 
 			if(isLeft == me)
 			{
 				zombie.animation["hitbycar"].speed = 1.5f;
@@ -353,7 +354,6 @@ public class ZombiesOnCar
 				displayBloodSpots(zombie , false);
 			}
 			PlayerPreferences.driveOverCount++;
-			byHitByCar = true; 
 			hurdle.state = HurdleState.Dead;
 		}
 		

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using DriveZombies.Host;
 using UnityEngine;
@@ -74,6 +75,17 @@ namespace DriveZombies.Tests
             Assert.Contains(first, new[] { spawning.coachPool[spawning.coachPool.length - 1], spawning.zombiesPool[spawning.zombiesPool.length - 1], spawning.damageCarPool[spawning.damageCarPool.length - 1] });
             Assert.True(Holds(spawning.screenObjectsList, "FuelContainer"));
             Assert.Contains("state Normal", Game.Listing());
+            HashSet<Hurdle> sparks = new HashSet<Hurdle>();
+            for (int i = 0; i < spawning.sparkPrefabPool.length; i++)
+                sparks.Add((Hurdle)spawning.sparkPrefabPool[i]);
+            Assert.Equal(6, sparks.Count);
+
+            RunTests.Drive();
+            spawning = Spawning();
+            Assert.True(spawning.spawnFormation11(RunTests.Car()));
+            float next = (float)typeof(Spawning).GetField("lastSpawnItemPosition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spawning);
+            for (int i = 1; i <= 3; i++)
+                Assert.True(((Hurdle)spawning.screenObjectsList[spawning.screenObjectsList.length - i]).@object.position.z <= next);
         }
 
         [Fact]
@@ -84,7 +96,7 @@ namespace DriveZombies.Tests
             Spawning spawning = Spawning();
             FieldInfo distance = typeof(Spawning).GetField("vehicleZdiff", BindingFlags.Instance | BindingFlags.NonPublic);
             int[,] levels = { { 2999, 0, 6, 170 }, { 3000, 1, 12, 150 }, { 5999, 1, 12, 150 }, { 6000, 2, 16, 135 }, { 9000, 3, 20, 120 },
-                { 12000, 4, 24, 105 }, { 15000, 5, 28, 90 }, { 17999, 5, 28, 90 }, { 20000, 5, 28, 85 }, { 20050, 5, 28, 80 }, { 21000, 5, 28, 80 } };
+                { 12000, 4, 24, 105 }, { 15000, 5, 28, 90 }, { 17999, 5, 28, 90 }, { 20000, 5, 28, 85 }, { 20050, 5, 28, 85 }, { 21000, 5, 28, 85 }, { 22500, 5, 28, 80 } };
             for (int i = 0; i < levels.GetLength(0); i++)
             {
                 distance.SetValue(spawning, (float)levels[i, 0]);

@@ -71,12 +71,16 @@ namespace DriveZombies.Tests
 
             Shown(5);
             Spawning spawning = RunTests.Car().GetComponent<Spawning>();
-            Until(() => spawning.zombieOnCar.zombieAttachedStepFive && spawning.coachPool.length == 0);
+            int coaches = spawning.coachPool.length;
+            Until(() => spawning.zombieOnCar.zombieAttachedStepFive && spawning.coachPool.length < coaches);
+            Game.Command("wait 5");
+            Assert.Equal(coaches - 1, spawning.coachPool.length);
             Move(spawning, "coach", RunTests.Car().position.x - 12.5f, 20);
             Until(() => TutorialTransaction.movement == 3);
             Assert.Null(ZombiesOnCar.leftFront);
 
             Shown(6);
+            Assert.True(spawning.coachTPos > RunTests.Car().position.z + 200);
             Until(() => TutorialTransaction.movement == 3);
             Assert.Equal(GameStatus.Tutorial, GameState.gameState);
 

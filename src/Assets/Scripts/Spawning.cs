@@ -48,6 +48,7 @@ public class Spawning : MonoBehaviour
 	private int LevelCheck;
 	private int MaxLevel;
 	private int initialSpawnDistance;
+	private int distanceCutInterval;
 	private int zombiePoolSize;
 	private int femaleZombiePoolSize;
 	private int fatZombiePoolSize;
@@ -361,7 +362,7 @@ public class Spawning : MonoBehaviour
 			{
 				spark.@object.particleEmitter.emit = false;
 				this.sparkPrefabPool.push(spark);
-				this.sparkPrefabPool.shift();
+				this.sparkPrefabPool.RemoveAt(index);
 			}
 		}
 	}
@@ -437,9 +438,10 @@ public class Spawning : MonoBehaviour
 								{
 									this.fuelLevel = GUIMaker.fuelContainerLvl_6;
 									this.avgFuelTime = 3000 / this.fuelLevel / 6;
-									if (Mathf.FloorToInt(this.vehicleZdiff % 2500) < 100 && this.initialSpawnDistance > 65)
+									if (Mathf.FloorToInt(this.vehicleZdiff % 2500) < 100 && this.initialSpawnDistance > 65 && this.distanceCutInterval != Mathf.FloorToInt(this.vehicleZdiff / 2500))
 									{
 										this.initialSpawnDistance -= 5;
+										this.distanceCutInterval = Mathf.FloorToInt(this.vehicleZdiff / 2500);
 									}
 								}
 							}
@@ -499,6 +501,10 @@ public class Spawning : MonoBehaviour
 							this.spawncoach(this.transform);
 						}
 					}
+				}
+				if (GameState.gameState == GameStatus.Tutorial && PlayerPreferences.tutorialStep == 6 && TutorialTransaction.movement == 1)
+				{
+					this.coachTPos = 0;
 				}
 				if (GameState.gameState == GameStatus.Tutorial && PlayerPreferences.tutorialStep == 6 && TutorialTransaction.movement == 2)
 				{
@@ -571,12 +577,12 @@ public class Spawning : MonoBehaviour
 						else
 						{
 							this.soundMangerCarObject.audio.pitch = this.soundMangerCarObject.audio.pitch + 0.005f;
-							Spawning.onHit = false;
 						}
 					}
 					else
 					{
 						this.soundMangerCarObject.audio.pitch = this.tempCarSoundPitch;
+						Spawning.onHit = false;
 					}
 				}
 			}
@@ -1805,6 +1811,7 @@ public class Spawning : MonoBehaviour
 					markerPosition = this.obstclePointArrow.transform.position;
 					markerPosition.z = this.obstclePointArrow.transform.position.z - 15;
 					this.obstclePointArrow.transform.position = markerPosition;
+					this.coachTPos = coach.@object.position.z;
 					markerPosition = this.obstclePointArrow.transform.position;
 					markerPosition.x = this.obstclePointArrow.transform.position.x + 15;
 					this.obstclePointArrow.transform.position = markerPosition;
@@ -2332,7 +2339,7 @@ public class Spawning : MonoBehaviour
 					secondZombie.@object.animation.Stop();
 				}
 			}
-			this.lastSpawnItemPosition = firstZombie.@object.position.z;
+			this.lastSpawnItemPosition = secondZombie.@object.position.z;
 			this.screenObjectsList.push(firstZombie);
 			this.screenObjectsList.push(coach);
 			this.screenObjectsList.push(secondZombie);

@@ -10,9 +10,9 @@ public class SoundManagerCar : MonoBehaviour
 	public virtual void Update()
 	{
 		bool boolean = true;
-		if (GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Tutorial && Time.timeScale != 0)
+		if ((GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Tutorial) && Time.timeScale != 0)
 		{
-			if (!audio.isPlaying && UserPrefs.isSound == boolean)
+			if ((!audio.isPlaying || !SoundSwitch.carSound) && UserPrefs.isSound == boolean)
 			{
 				audio.volume = PlayerPreferences.@sound;
 				if (SoundSwitch.carSound)

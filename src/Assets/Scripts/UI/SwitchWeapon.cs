@@ -122,7 +122,7 @@ public class SwitchWeapon : MonoBehaviour
 		
 		
 		GUILayout.BeginArea(new Rect(Screen.width/6f, Screen.height/4/2 + Screen.height/4+3, Screen.width/1.5f, Screen.height/4), itemBkg);
-			if (GUILayout.Button("", buttonStyle, GUILayout.Width(Screen.width/2), GUILayout.Height(Screen.height/4))) 
+			if (GUILayout.Button("", buttonStyle, GUILayout.Width(Screen.width/1.5f), GUILayout.Height(Screen.height/4))) 
 			{
 				Weapons.CurrentSelectedWeapon = ((Weapons.weaponsArray[1]) as Weapon).name.ToString();
 				Weapons.screenSwitch = false;
@@ -177,7 +177,7 @@ public class SwitchWeapon : MonoBehaviour
 		GUILayout.EndArea();
 			
 		GUILayout.BeginArea(new Rect(Screen.width/6f, Screen.height-(Screen.height/4/2 + Screen.height/4 - 3), Screen.width/1.5f, Screen.height/4), itemBkg);
-			if (GUILayout.Button("", buttonStyle, GUILayout.Width(Screen.width/2), GUILayout.Height(Screen.height/4))) 
+			if (GUILayout.Button("", buttonStyle, GUILayout.Width(Screen.width/1.5f), GUILayout.Height(Screen.height/4))) 
 			{
 				Weapons.CurrentSelectedWeapon = ((Weapons.weaponsArray[2]) as Weapon).name.ToString();
 				Weapons.screenSwitch = false;

@@ -11,14 +11,15 @@ public class BackroundSoundManager : MonoBehaviour {
 	// Update is called once per frame
 	public new void Update () {
 		soundLength += Time.deltaTime*0.5f;
-		if(GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Normal || (GameState.gameState == GameStatus.Tutorial && Time.timeScale != 0))
+		if((GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Tutorial) && Time.timeScale != 0)
 		{
 			if(!isStartupSoundPlay)
 			{
-				audio.PlayOneShot(startUpSound);
+				if(UserPrefs.isSound == true)
+					audio.PlayOneShot(startUpSound);
 				isStartupSoundPlay= true;
 			}
-			else if(!audio.isPlaying && UserPrefs.isSound == true && soundLength >= startUpSound.length)
+			else if((!audio.isPlaying || !SoundSwitch.carSound) && UserPrefs.isSound == true && soundLength >= startUpSound.length)
 			{
 				audio.volume = PlayerPreferences.sound;
 				if(SoundSwitch.carSound)

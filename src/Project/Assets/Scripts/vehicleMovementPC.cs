@@ -193,7 +193,7 @@ public class vehicleMovementPC : MonoBehaviour {
 				
 				int rotationQ = 0;
 				Quaternion rotation = transform.rotation;
-				rotation.x = rotationQ;
+				rotation.y = rotationQ;
 				transform.rotation = rotation;
 				
 				
@@ -356,7 +356,11 @@ public class vehicleMovementPC : MonoBehaviour {
 				isCollision = true;
 			}
 			if( angle >= 30 && angle < 40)
+			{
+				joltStatus = 1;
 				animation.Play("right_high_tilt");
+				isCollision = true;
+			}
 			if( angle >= 40 && angle <= 100)
 			{
 				animation["right_down"].speed = 0.75f;
