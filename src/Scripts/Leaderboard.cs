@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 using UnityScript.Lang;
 using Boo.Lang.Runtime;
 
@@ -339,7 +340,7 @@ public class Leaderboard : MonoBehaviour {
 				GUILayout.EndVertical();
 			}
 			
-			GUILayout.BeginVertical(GUILayout.Width(Screen.width/3), GUILayout.Width(Screen.height/3));
+			GUILayout.BeginVertical(GUILayout.Width(Screen.width/3), GUILayout.Height(Screen.height/3));
 			
 			if(Screen.height > 480)
 				GUILayout.Label("\n\n\n\n\n\n\n\t\tYour Rank: ", headStatsStyle);
@@ -388,8 +389,12 @@ public class Leaderboard : MonoBehaviour {
 				object temp = usersNamePool.shift();
 			}
 		}
+		usersKillsPool = new Array();
+		usersMilesDrivenPool = new Array();
 		if(requestStatus)
 		{
+			MainTab requestedTab = mainTabType;
+			Era requestedEra = eraTab;
 			string url = UserPrefs.URL;
 			WWWForm form = new WWWForm();	
 			form.AddField("IMEI", PlayerPreferences.deviceUniqueIdentifier);
@@ -404,7 +409,9 @@ public class Leaderboard : MonoBehaviour {
 				waitCursorEnabled = false;
 			yield return www;
 			
-			if(www.error == null)
+			if(requestedTab != mainTabType || requestedEra != eraTab)
+				yield return StartCoroutine(Request());
+			else if(www.error == null)
 			{
 				XmlTextReader reader = new XmlTextReader(new StringReader(www.text));
 				reader.XmlResolver = null;
@@ -424,7 +431,7 @@ public class Leaderboard : MonoBehaviour {
 					if(reader.Name == "best" && mainTabType == MainTab.MILES)
 					{
 						string tempMyBest = reader.ReadString();
-						myMiles = float.Parse(tempMyBest);
+						myMiles = float.Parse(tempMyBest, CultureInfo.InvariantCulture);
 					}
 					if(reader.Name == "best" && mainTabType == MainTab.KILLS)
 					{
@@ -444,7 +451,7 @@ public class Leaderboard : MonoBehaviour {
 					if(reader.Name == "miles")
 					{
 						string tempMiles = reader.ReadString();
-						poolsLength = usersMilesDrivenPool.unshift(float.Parse(tempMiles));
+						poolsLength = usersMilesDrivenPool.unshift(float.Parse(tempMiles, CultureInfo.InvariantCulture));
 					}
 				}
 				requestStatus = false;

@@ -106,6 +106,11 @@ namespace DriveZombies.Tests
             Fresh.Start(Fresh.Data(), "--scene", "Menue_Scene");
             Assert.Contains("[0] TextField \"5\"", Game.Command("type 0 5"));
             Assert.Equal(5, GUIMaker.fuelContainerLvl_0);
+            Game.Command("type 1 ");
+            Game.Command("type 2 x");
+            Assert.Contains("[10] Button \"PLAY\"", Game.Command("type 8 12"));
+            Assert.Equal(2, GUIMaker.fuelContainerLvl_1);
+            Assert.Equal(12, GUIMaker.fuelContainerPositionX);
             Game.Command("click 10");
             Assert.Equal("Main Scene", PlayerLoop.sceneName);
 

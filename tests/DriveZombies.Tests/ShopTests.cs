@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net.Http;
 using DriveZombies.Host;
@@ -229,6 +230,24 @@ namespace DriveZombies.Tests
                 Assert.Contains("\"\\t\\t90 Kills\\n\"", kills);
                 for (int era = 4; era <= 6; era++)
                     Assert.Contains("\"\\t\\t1 of 3\"", Game.Command("click " + era));
+
+                Fresh.Start(Fresh.Data(), "--server", url);
+                PlayerLoop.Click(3);
+                PlayerLoop.Frame();
+                PlayerLoop.Click(2);
+                Assert.Contains("\"\\t\\t90 Kills\\n\"", Game.Command("wait 3"));
+
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    Fresh.Start(Fresh.Data(), "--server", url, "--scene", "Leaderboard");
+                    Assert.Contains("\"\\t\\t12,5 Miles\\n\"", Game.Command("wait 1"));
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
             }
 
             int errors = PlayerLoop.errors;

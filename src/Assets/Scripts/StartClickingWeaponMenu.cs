@@ -326,8 +326,8 @@ public class StartClickingWeaponMenu : MonoBehaviour
 			high = medhiS;
 			superhigh = highS;
 			lowOff = lowOffS;
-			medOff = medhiOffS;
-			highOff = medlowOffS;
+			medOff = medlowOffS;
+			highOff = medhiOffS;
 			superhighOff = highOffS;
 		}
 		else
@@ -1397,7 +1397,7 @@ public class StartClickingWeaponMenu : MonoBehaviour
 		
 	}
 	
-	public virtual void PurchasedWeapon(int WeaponCounter)
+	public virtual void PurchasedWeapon(int weaponCounter)
 	{
 		if(WeaponCollection.length < 3)
 		{

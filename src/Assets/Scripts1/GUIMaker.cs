@@ -362,20 +362,21 @@ public class GUIMaker : MonoBehaviour
         numelem5 = int.Parse(stringnumelem5);
         numelem6 = int.Parse(stringnumelem6);
 
-        fuelContainerLvl_0 = int.Parse(stringfuelContainerLvl_0);
-        fuelContainerLvl_1 = int.Parse(stringfuelContainerLvl_1);
-        fuelContainerLvl_2 = int.Parse(stringfuelContainerLvl_2);
-        fuelContainerLvl_3 = int.Parse(stringfuelContainerLvl_3);
-        fuelContainerLvl_4 = int.Parse(stringfuelContainerLvl_4);
-        fuelContainerLvl_5 = int.Parse(stringfuelContainerLvl_5);
-        fuelContainerLvl_6 = int.Parse(stringfuelContainerLvl_6);
+        int n;
+        if (int.TryParse(stringfuelContainerLvl_0, out n)) fuelContainerLvl_0 = n;
+        if (int.TryParse(stringfuelContainerLvl_1, out n)) fuelContainerLvl_1 = n;
+        if (int.TryParse(stringfuelContainerLvl_2, out n)) fuelContainerLvl_2 = n;
+        if (int.TryParse(stringfuelContainerLvl_3, out n)) fuelContainerLvl_3 = n;
+        if (int.TryParse(stringfuelContainerLvl_4, out n)) fuelContainerLvl_4 = n;
+        if (int.TryParse(stringfuelContainerLvl_5, out n)) fuelContainerLvl_5 = n;
+        if (int.TryParse(stringfuelContainerLvl_6, out n)) fuelContainerLvl_6 = n;
 
         refill = float.Parse(stringrefill);
         fuelTankCapacity = float.Parse(stringfuelTankCapacity);
-        fuelContainerPositionX = int.Parse(stringfuelContainerPositionX);
-        fuelPumpPositionX = int.Parse(stringfuelPumpPositionX);
+        if (int.TryParse(stringfuelContainerPositionX, out n)) fuelContainerPositionX = n;
+        if (int.TryParse(stringfuelPumpPositionX, out n)) fuelPumpPositionX = n;
 
-        isFuelPumpOrContainer = int.Parse(stringisFuelPumpOrContainer);
+        if (int.TryParse(stringisFuelPumpOrContainer, out n)) isFuelPumpOrContainer = n;
 
         if (GUI.Button(new Rect(400, 360, 100, 75), "PLAY")) Application.LoadLevel("Main Scene");
     }

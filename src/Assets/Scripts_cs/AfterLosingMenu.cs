@@ -328,7 +328,7 @@ public class AfterLosingMenu : MonoBehaviour {
 						PlayerPreferences.lgdtDiffFive += 1;
 						PlayerPreferences.lastGameDateTimeFive = DateTime.Now;
 						PlayerPreferences.dtm = 0;
-					} else if(timeFromLastGame.TotalDays>2) PlayerPreferences.lgdtDiffFive = 0;
+					} else if(timeFromLastGameFive.TotalDays>2) PlayerPreferences.lgdtDiffFive = 0;
 					
 					if(HUDScript.milesDriven*0.1f>=10) {
 						if(PlayerPreferences.joatJeepLock==true && UserPrefs.vehicleSelected==Vehicles.Jeep) PlayerPreferences.joatJeepLock = false;
@@ -1090,6 +1090,7 @@ public class AfterLosingMenu : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator AchievementRequest(int coins) {
+		int tempCaseTurn = caseTurn;
 		string url = UserPrefs.URL;
 		
 		WWWForm form = new WWWForm();
@@ -1115,7 +1116,7 @@ public class AfterLosingMenu : MonoBehaviour {
 						int textLength = PlayerPreferences.pendingCallRequest.Length;
 						PlayerPreferences.pendingCallRequest = PlayerPreferences.pendingCallRequest.Remove(textLength-7,7);
 						PlayerPreferences.pendingCallRequest = PlayerPreferences.pendingCallRequest+"<Achievement>"+"<pageName>availAchievement.aspx</pageName>"+
-						"<achievid>"+caseTurn+"</achievid>"+"<gainedCoins>"+coins+"</gainedCoins>"+
+						"<achievid>"+tempCaseTurn+"</achievid>"+"<gainedCoins>"+coins+"</gainedCoins>"+
 						"</Achievement></Game>";
 					}
 				}
@@ -1131,7 +1132,7 @@ public class AfterLosingMenu : MonoBehaviour {
 			int textLength = PlayerPreferences.pendingCallRequest.Length;
 			PlayerPreferences.pendingCallRequest = PlayerPreferences.pendingCallRequest.Remove(textLength-7,7);
 			PlayerPreferences.pendingCallRequest = PlayerPreferences.pendingCallRequest+"<Achievement>"+"<pageName>availAchievement.aspx</pageName>"+
-			"<achievid>"+caseTurn+"</achievid>"+"<gainedCoins>"+coins+"</gainedCoins>"+
+			"<achievid>"+tempCaseTurn+"</achievid>"+"<gainedCoins>"+coins+"</gainedCoins>"+
 			"</Achievement></Game>";
 		} 
 		PlayerPreferences.Save();
