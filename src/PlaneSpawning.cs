@@ -36,23 +36,22 @@ public class PlaneSpawning : MonoBehaviour
 
     public virtual void updatePosition()
     {
-        int zPosition = default(int);
-        zPosition = (int)GameObject.Find("Main Camera").transform.position.z;
-        int num = zPosition - this.startZ;
-        int number = num / this.lengthOfTile;
-        if (number < this.poolSize - 1)
+        int zPosition = (int)GameObject.Find("Main Camera").transform.position.z;
+        int distance = zPosition - this.startZ;
+        int tileIndex = distance / this.lengthOfTile;
+        if (tileIndex < this.poolSize - 1)
         {
             return;
         }
 
-        number = (number + 1) % this.poolSize;
-        if (number != this.lastMoved)
+        tileIndex = (tileIndex + 1) % this.poolSize;
+        if (tileIndex != this.lastMoved)
         {
-            var value = this.planesPool[number].position.z + (this.lengthOfTile * this.poolSize);
-            var position = this.planesPool[number].position;
-            position.z = value;
-            this.planesPool[number].position = position;
-            this.lastMoved = number;
+            var newZ = this.planesPool[tileIndex].position.z + (this.lengthOfTile * this.poolSize);
+            var position = this.planesPool[tileIndex].position;
+            position.z = newZ;
+            this.planesPool[tileIndex].position = position;
+            this.lastMoved = tileIndex;
         }
     }
 
