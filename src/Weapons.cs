@@ -102,16 +102,16 @@ public class Weapons : MonoBehaviour
 
     public virtual void UpdateWeaponAmno(string weaponType)
     {
-        Weapon tempWeapon = null;
+        Weapon weapon = null;
         for (int x = 0; x < weaponsArray.length; x++)
         {
-            tempWeapon = (weaponsArray[x] as Weapon);
-            if (tempWeapon.name == weaponType)
+            weapon = (weaponsArray[x] as Weapon);
+            if (weapon.name == weaponType)
             {
-                tempWeapon.totalAmmo = this.currentAmmo;
-                tempWeapon.curBullet = this.currentBullet;
-                tempWeapon.remainingBullets = this.currentAmmo;
-                weaponsArray[x] = tempWeapon;
+                weapon.totalAmmo = this.currentAmmo;
+                weapon.curBullet = this.currentBullet;
+                weapon.remainingBullets = this.currentAmmo;
+                weaponsArray[x] = weapon;
             }
         }
     }
@@ -138,11 +138,11 @@ public class Weapons : MonoBehaviour
 
     public virtual Weapon GetWeapon(string weaponName)
     {
-        Weapon tempWeapon = null;
+        Weapon weapon = null;
         for (int x = 0; x < weaponsArray.length; x++)
         {
-            tempWeapon = (weaponsArray[x] as Weapon);
-            if (tempWeapon.name == weaponName)
+            weapon = (weaponsArray[x] as Weapon);
+            if (weapon.name == weaponName)
                 return (Weapon)weaponsArray[x];
         }
         return null;
@@ -150,17 +150,17 @@ public class Weapons : MonoBehaviour
 
     public virtual void SwitchEmptyWeapon()
     {
-        Weapon tempWeapon = null;
+        Weapon weapon = null;
         var x = 0;
         for (; x < weaponsArray.length; x++)
         {
-            tempWeapon = (weaponsArray[x] as Weapon);
-            if (tempWeapon.name == CurrentSelectedWeapon)
+            weapon = (weaponsArray[x] as Weapon);
+            if (weapon.name == CurrentSelectedWeapon)
             {
-                tempWeapon.ammoCapacity = this.currentBullet;
-                tempWeapon.curBullet = this.currentBullet;
-                tempWeapon.totalAmmo = this.currentAmmo;
-                weaponsArray[x] = tempWeapon;
+                weapon.ammoCapacity = this.currentBullet;
+                weapon.curBullet = this.currentBullet;
+                weapon.totalAmmo = this.currentAmmo;
+                weaponsArray[x] = weapon;
                 if (this.testWeaponCount < 3)
                     this.testWeaponCount++;
             }
@@ -168,11 +168,11 @@ public class Weapons : MonoBehaviour
         x = 0;
         for (; x < weaponsArray.length; x++)
         {
-            tempWeapon = (weaponsArray[x] as Weapon);
-            if (tempWeapon.totalAmmo > 0 || tempWeapon.ammoCapacity > 0)
+            weapon = (weaponsArray[x] as Weapon);
+            if (weapon.totalAmmo > 0 || weapon.ammoCapacity > 0)
             {
-                CurrentSelectedWeapon = tempWeapon.name;
-                WeaponSelection(tempWeapon.name);
+                CurrentSelectedWeapon = weapon.name;
+                WeaponSelection(weapon.name);
             }
         }
     }
