@@ -85,29 +85,29 @@ public class Gunfire : MonoBehaviour
 		//rigghtFront
 		for (j=0;j<transform.GetChildCount();j++)
 		{
-			if(((Transform)transform.GetChild(j)).name=="_RightFront")
-				((Transform)transform.GetChild(j)).renderer.enabled = false;
+			if(transform.GetChild(j).name=="_RightFront")
+				transform.GetChild(j).renderer.enabled = false;
 
 		}
 		//rightBack
 		for (j=0;j<transform.GetChildCount();j++)
 		{
-			if(((Transform)transform.GetChild(j)).name=="_RightBack")
-				((Transform)transform.GetChild(j)).renderer.enabled = false;
+			if(transform.GetChild(j).name=="_RightBack")
+				transform.GetChild(j).renderer.enabled = false;
 	
 		}
 		//leftFront
 		for (j=0;j<transform.GetChildCount();j++)
 		{
-			if(((Transform)transform.GetChild(j)).name=="_LeftFront")
-				((Transform)transform.GetChild(j)).renderer.enabled = false;
+			if(transform.GetChild(j).name=="_LeftFront")
+				transform.GetChild(j).renderer.enabled = false;
 
 		}
 		//leftBack
 		for (j=0;j<transform.GetChildCount();j++)
 		{
-			if(((Transform)transform.GetChild(j)).name=="_LeftBack")
-				((Transform)transform.GetChild(j)).renderer.enabled = false;
+			if(transform.GetChild(j).name=="_LeftBack")
+				transform.GetChild(j).renderer.enabled = false;
 	
 		}
 	}
@@ -220,7 +220,6 @@ public class Gunfire : MonoBehaviour
 	// Update is called once per frame
 	public virtual void  Update ()
 	{
-		bool isMobile = true;
 		int i;
 		removeSprites();
 		if (GameState.gameState == GameStatus.GameOver) {
@@ -234,7 +233,7 @@ public class Gunfire : MonoBehaviour
 			rightTopBlinkingArrow.guiTexture.enabled = false;
 			rightBottomBlinkingArrow.guiTexture.enabled = false;
 		}
-		if (UserPrefs.isMobile == isMobile) {
+		if (UserPrefs.isMobile) {
 			Touch t = new Touch();
 			if (Input.touchCount > 0) {
 				if (Input.GetTouch (0).phase == TouchPhase.Began) {
@@ -248,8 +247,8 @@ public class Gunfire : MonoBehaviour
 						if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 						 for (i=0;i<transform.GetChildCount();i++)
 						{
-							if(((Transform)transform.GetChild(i)).name=="_RightFront" && continousFire)
-							((Transform)transform.GetChild(i)).renderer.enabled = true;
+							if(transform.GetChild(i).name=="_RightFront" && continousFire)
+							transform.GetChild(i).renderer.enabled = true;
 						}
 						}
 						}
@@ -261,8 +260,8 @@ public class Gunfire : MonoBehaviour
 						if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 						for (i=0;i<transform.GetChildCount();i++)
 							{
-								if(((Transform)transform.GetChild(i)).name=="_RightBack" && continousFire)
-								((Transform)transform.GetChild(i)).renderer.enabled = true;
+								if(transform.GetChild(i).name=="_RightBack" && continousFire)
+								transform.GetChild(i).renderer.enabled = true;
 							}
 						}
 						}
@@ -273,8 +272,8 @@ public class Gunfire : MonoBehaviour
 						if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 						 for (i=0;i<transform.GetChildCount();i++)
 						{
-							if(((Transform)transform.GetChild(i)).name=="_LeftFront" && continousFire)
-							((Transform)transform.GetChild(i)).renderer.enabled = true;
+							if(transform.GetChild(i).name=="_LeftFront" && continousFire)
+							transform.GetChild(i).renderer.enabled = true;
 						}
 						}
 						}
@@ -285,8 +284,8 @@ public class Gunfire : MonoBehaviour
 						if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 							 for (i=0;i<transform.GetChildCount();i++)
 							{
-								if(((Transform)transform.GetChild(i)).name=="_LeftBack" && continousFire)
-								((Transform)transform.GetChild(i)).renderer.enabled = true;
+								if(transform.GetChild(i).name=="_LeftBack" && continousFire)
+								transform.GetChild(i).renderer.enabled = true;
 							}
 						}
 						}
@@ -302,8 +301,8 @@ public class Gunfire : MonoBehaviour
 								if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 								for (i=0;i<transform.GetChildCount();i++)
 									{
-										if(((Transform)transform.GetChild(i)).name=="_RightFront" && continousFire)
-										((Transform)transform.GetChild(i)).renderer.enabled = true;
+										if(transform.GetChild(i).name=="_RightFront" && continousFire)
+										transform.GetChild(i).renderer.enabled = true;
 									}
 								}
 								}
@@ -313,8 +312,8 @@ public class Gunfire : MonoBehaviour
 								if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 								for (i=0;i<transform.GetChildCount();i++)
 									{
-										if(((Transform)transform.GetChild(i)).name=="_RightBack" && continousFire)
-										((Transform)transform.GetChild(i)).renderer.enabled = true;
+										if(transform.GetChild(i).name=="_RightBack" && continousFire)
+										transform.GetChild(i).renderer.enabled = true;
 									}
 								}
 								}
@@ -324,8 +323,8 @@ public class Gunfire : MonoBehaviour
 								if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 								for (i=0;i<transform.GetChildCount();i++)
 									{
-										if(((Transform)transform.GetChild(i)).name=="_LeftFront" && continousFire)
-										((Transform)transform.GetChild(i)).renderer.enabled = true;
+										if(transform.GetChild(i).name=="_LeftFront" && continousFire)
+										transform.GetChild(i).renderer.enabled = true;
 									}
 								}
 								}
@@ -335,8 +334,8 @@ public class Gunfire : MonoBehaviour
 								if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 								for (i=0;i<transform.GetChildCount();i++)
 									{
-										if(((Transform)transform.GetChild(i)).name=="_LeftBack" && continousFire)
-										((Transform)transform.GetChild(i)).renderer.enabled = true;
+										if(transform.GetChild(i).name=="_LeftBack" && continousFire)
+										transform.GetChild(i).renderer.enabled = true;
 									}
 								}
 								}
@@ -357,8 +356,8 @@ public class Gunfire : MonoBehaviour
 				if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 				for (i=0;i<transform.GetChildCount();i++)
 					{
-						if(((Transform)transform.GetChild(i)).name=="_RightFront" && continousFire)
-						((Transform)transform.GetChild(i)).renderer.enabled = true;
+						if(transform.GetChild(i).name=="_RightFront" && continousFire)
+						transform.GetChild(i).renderer.enabled = true;
 					}
 				}
 				}
@@ -368,8 +367,8 @@ public class Gunfire : MonoBehaviour
 				if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 				for (i=0;i<transform.GetChildCount();i++)
 					{
-						if(((Transform)transform.GetChild(i)).name=="_RightBack" && continousFire)
-						((Transform)transform.GetChild(i)).renderer.enabled = true;
+						if(transform.GetChild(i).name=="_RightBack" && continousFire)
+						transform.GetChild(i).renderer.enabled = true;
 					}
 				}
 				}
@@ -379,8 +378,8 @@ public class Gunfire : MonoBehaviour
 				if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 				for (i=0;i<transform.GetChildCount();i++)
 					{
-						if(((Transform)transform.GetChild(i)).name=="_LeftFront" && continousFire)
-						((Transform)transform.GetChild(i)).renderer.enabled = true;
+						if(transform.GetChild(i).name=="_LeftFront" && continousFire)
+						transform.GetChild(i).renderer.enabled = true;
 					}
 				}
 				}
@@ -390,8 +389,8 @@ public class Gunfire : MonoBehaviour
 				if (weapons.currentBullet != 0 && Time.timeScale != 0) {
 	 				for (i=0;i<transform.GetChildCount();i++)
 					{
-						if(((Transform)transform.GetChild(i)).name=="_LeftBack" && continousFire)
-						((Transform)transform.GetChild(i)).renderer.enabled = true;
+						if(transform.GetChild(i).name=="_LeftBack" && continousFire)
+						transform.GetChild(i).renderer.enabled = true;
 					}
 				}
 				}
@@ -404,8 +403,8 @@ public class Gunfire : MonoBehaviour
 					if (weapons.currentBullet != 0 && Time.timeScale != 0) {
  							for (i=0;i<transform.GetChildCount();i++)
 							{
-								if(((Transform)transform.GetChild(i)).name=="_RightFront" && continousFire)
-								((Transform)transform.GetChild(i)).renderer.enabled = true;
+								if(transform.GetChild(i).name=="_RightFront" && continousFire)
+								transform.GetChild(i).renderer.enabled = true;
 							}
 						}
 					}
@@ -415,8 +414,8 @@ public class Gunfire : MonoBehaviour
 					if (weapons.currentBullet != 0 && Time.timeScale != 0) {
  							for (i=0;i<transform.GetChildCount();i++)
 							{
-								if(((Transform)transform.GetChild(i)).name=="_RightBack" && continousFire)
-								((Transform)transform.GetChild(i)).renderer.enabled = true;
+								if(transform.GetChild(i).name=="_RightBack" && continousFire)
+								transform.GetChild(i).renderer.enabled = true;
 							}
 						}
 					}
@@ -426,8 +425,8 @@ public class Gunfire : MonoBehaviour
 					if (weapons.currentBullet != 0 && Time.timeScale != 0) {
  							for (i=0;i<transform.GetChildCount();i++)
 							{
-								if(((Transform)transform.GetChild(i)).name=="_LeftFront" && continousFire)
-								((Transform)transform.GetChild(i)).renderer.enabled = true;
+								if(transform.GetChild(i).name=="_LeftFront" && continousFire)
+								transform.GetChild(i).renderer.enabled = true;
 							}
 						}
 					}
@@ -437,8 +436,8 @@ public class Gunfire : MonoBehaviour
 					if (weapons.currentBullet != 0 && Time.timeScale != 0) {
  							for (i=0;i<transform.GetChildCount();i++)
 							{
-								if(((Transform)transform.GetChild(i)).name=="_LeftBack" && continousFire)
-								((Transform)transform.GetChild(i)).renderer.enabled = true;
+								if(transform.GetChild(i).name=="_LeftBack" && continousFire)
+								transform.GetChild(i).renderer.enabled = true;
 							}
 						}
 					}
@@ -451,34 +450,33 @@ public class Gunfire : MonoBehaviour
 	{
 		for (int i=0;i<transform.GetChildCount();i++)
 		{
-			if(((Transform)transform.GetChild(i)).name=="_RightFront")
-				((Transform)transform.GetChild(i)).renderer.enabled = false;
-			if(((Transform)transform.GetChild(i)).name=="_RightBack")
-				((Transform)transform.GetChild(i)).renderer.enabled = false;
-			if(((Transform)transform.GetChild(i)).name=="_LeftFront")
-				((Transform)transform.GetChild(i)).renderer.enabled = false;
-			if(((Transform)transform.GetChild(i)).name=="_LeftBack")
-				((Transform)transform.GetChild(i)).renderer.enabled = false;
+			if(transform.GetChild(i).name=="_RightFront")
+				transform.GetChild(i).renderer.enabled = false;
+			if(transform.GetChild(i).name=="_RightBack")
+				transform.GetChild(i).renderer.enabled = false;
+			if(transform.GetChild(i).name=="_LeftFront")
+				transform.GetChild(i).renderer.enabled = false;
+			if(transform.GetChild(i).name=="_LeftBack")
+				transform.GetChild(i).renderer.enabled = false;
 		}
 	}
 	public virtual void  removeSmoke ()
 	{
 		for (int i=0;i<transform.GetChildCount();i++)
 		{
-			if(((Transform)transform.GetChild(i)).name=="sLeftBack")
-				((Transform)transform.GetChild(i)).renderer.enabled = false;
-			if(((Transform)transform.GetChild(i)).name=="sLeftFront")
-				((Transform)transform.GetChild(i)).renderer.enabled = false;
-			if(((Transform)transform.GetChild(i)).name=="sRightBack")
-				((Transform)transform.GetChild(i)).renderer.enabled = false;
-			if(((Transform)transform.GetChild(i)).name=="sRightFront")
-				((Transform)transform.GetChild(i)).renderer.enabled = false;
+			if(transform.GetChild(i).name=="sLeftBack")
+				transform.GetChild(i).renderer.enabled = false;
+			if(transform.GetChild(i).name=="sLeftFront")
+				transform.GetChild(i).renderer.enabled = false;
+			if(transform.GetChild(i).name=="sRightBack")
+				transform.GetChild(i).renderer.enabled = false;
+			if(transform.GetChild(i).name=="sRightFront")
+				transform.GetChild(i).renderer.enabled = false;
 		}
 	}
 
 	public virtual int fireGun (int side)
 	{
-		bool isSound = true;
 		 bool weaponChecked = false;
 		if (Time.time < Weapons.reloadTime + GUIMaker.fireReloadDelay) {
 			continousFire = false;
@@ -517,7 +515,7 @@ public class Gunfire : MonoBehaviour
 			weaponsLeft = weapons.Fire ();
 			if (weaponsLeft) {
 				int zombieHit = spawnScript.zombieOnCar.gunFireAction (side, Weapons.currentDamageRate);				
-				if (UserPrefs.isSound == isSound) {
+				if (UserPrefs.isSound) {
 					if (Time.timeScale != 0 || GameState.gameState != GameStatus.Ready)
 						((SoundManager)soundMangerObject.GetComponent (typeof(SoundManager))).playGunFireSound ();
 				}
