@@ -90,9 +90,8 @@ public class ZombiesOnCar
 			{
 				zombie.GetChild(i).renderer.enabled = status;
 				hitten = 1;
-				float x = 0;
 				Vector2 offset = zombie.GetChild(i).renderer.material.mainTextureOffset;
-				offset.x = x;
+				offset.x = 0;
 				zombie.GetChild(i).renderer.material.mainTextureOffset = offset;
 				break;
 			}
@@ -156,21 +155,20 @@ public class ZombiesOnCar
 	
 	public virtual int gunFireAction ( int side , float gunPower ) 
 	{
-		int returnForce = default(int);
-		int switchTemp = side;
-		if(switchTemp == 1)
+		int returnForce = 0;
+		if(side == 1)
 		{
 			returnForce = hitLeftSideZombies(gunPower , 0 , 1);
 		}
-		else if(switchTemp == 2)
+		else if(side == 2)
 		{
 			returnForce = hitLeftSideZombies(gunPower , 0 , 2);
 		}
-		else if(switchTemp == 3)
+		else if(side == 3)
 		{
 			returnForce = hitRightSideZombies(gunPower , 0 , 1);
 		}
-		else if(switchTemp == 4)
+		else if(side == 4)
 		{
 			returnForce = hitRightSideZombies(gunPower , 0 , 2);
 		}
@@ -191,7 +189,7 @@ public class ZombiesOnCar
 	
 	Vector3 findCorners( Transform vehicle , bool isLeft)
 	{
-		Vector3 vectorcar = default(Vector3);
+		Vector3 vectorcar = new Vector3();
 		
 		
 		if(isLeft && leftFront == null)
@@ -216,7 +214,7 @@ public class ZombiesOnCar
 	
 	Vector3 jumpCorners( Transform vehicle , bool isLeft)
 	{
-		Vector3 vectorcar = default(Vector3);
+		Vector3 vectorcar = new Vector3();
 		if(isLeft && leftFront == null)
 		{
 			vectorcar = new Vector3(-zombieOnCarX , -zombieOnCarFrontY -.5f, zombieOnCarZ);
@@ -251,7 +249,6 @@ public class ZombiesOnCar
 	
 	public virtual Hurdle Jump( Hurdle hurdle , Transform vehicleTranform , bool isLeft)
 	{
-		bool me = true;
 		Vector3 vehiclePosition = vehicleTranform.position;
 		Transform zombie = hurdle.@object;
 		HurdleState state = hurdle.state;
@@ -261,7 +258,7 @@ public class ZombiesOnCar
 		
 		if(state == HurdleState.Idle)
 		{
-			if(((vehiclePosition.x > (zombie.position.x + 5) && isLeft == me ) || (vehiclePosition.x + 5 < zombie.position.x && !isLeft)) && Z >= 20)
+			if(((vehiclePosition.x > (zombie.position.x + 5) && isLeft ) || (vehiclePosition.x + 5 < zombie.position.x && !isLeft)) && Z >= 20)
 			{
 				if(canZombieRideOnCar(isLeft))
 				{
@@ -295,7 +292,7 @@ public class ZombiesOnCar
 				if(screenHUD1 != null)
 				{
 					screenHUD1.ZombieKilled(1);
-					if(UserPrefs.isSound == me)
+					if(UserPrefs.isSound)
 					if(GameState.gameState == GameStatus.Tutorial ||GameState.gameState != GameStatus.Ready || GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume)
 					{
 						soundMangerObject1 = GameObject.Find("SoundManager");
@@ -312,7 +309,7 @@ public class ZombiesOnCar
 				i = 0;
 				hurdle.state = HurdleState.OnCar;
 				
-				if(UserPrefs.isSound == me)
+				if(UserPrefs.isSound)
 				if(GameState.gameState == GameStatus.Tutorial ||GameState.gameState != GameStatus.Ready || GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume)
 				{
 					soundMangerObject1 = GameObject.Find("SoundManager");
@@ -339,18 +336,18 @@ public class ZombiesOnCar
 		else if(state ==HurdleState.Hit)
 		{
 			byHitByCar = true; 
-			if(isLeft == me)
+			if(isLeft)
 			{
 				zombie.animation["hitbycar"].speed = 1.5f;
 				zombie.animation.Play("hitbycar");	
-				if(UserPrefs.isBlood == me)
+				if(UserPrefs.isBlood)
 				displayBloodSpots(zombie , true);
 			}
 			else
 			{
 				zombie.animation["hitbycar"].speed = 1.5f;
 				zombie.animation.Play("hitbycar");
-				if(UserPrefs.isBlood == me)
+				if(UserPrefs.isBlood)
 				displayBloodSpots(zombie , false);
 			}
 			PlayerPreferences.driveOverCount++;
@@ -365,9 +362,9 @@ public class ZombiesOnCar
 				zombie.animation["roll"].speed =	 GUIMaker.rollover_animation_speed;
 				zombie.animation.Play("roll");
 				zombie.animation.PlayQueued("dead" , QueueMode.CompleteOthers);
-				if(UserPrefs.isBlood == me)
+				if(UserPrefs.isBlood)
 				displayBloodSpots(zombie , false); 
-				if(UserPrefs.isSound == me)
+				if(UserPrefs.isSound)
 				if(GameState.gameState == GameStatus.Tutorial ||GameState.gameState != GameStatus.Ready || GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume)
 				{
 					soundMangerObject1 = GameObject.Find("SoundManager");
@@ -400,7 +397,7 @@ public class ZombiesOnCar
 	
 	public virtual bool AttachLeft(Transform zombie, Transform car)
 	{
-		int rotationY = default(int);
+		int rotationY = 0;
 		Vector3 vectorcar = this.findCorners(car,true);
 		if(leftFront == null)
 		{
@@ -472,7 +469,7 @@ public class ZombiesOnCar
 	
 	public virtual bool AttachRight(Transform zombie, Transform car)
 	{
-		int rotationY = default(int);
+		int rotationY = 0;
 		Vector3 vectorcar = this.findCorners(car,false);
 		if(rightFront == null)
 		{
@@ -597,10 +594,7 @@ public class ZombiesOnCar
 	
 	public virtual int hitLeftSideZombies( float hitPower , float hitHealth  , int side)
 	{
-		bool me = true;
-		
-		float adjustPos = default(float);
-		object obj = null;
+		float adjustPos = 0;
 		int killcount = 4;
 		
 		if(leftRearPower > 0)
@@ -629,7 +623,7 @@ public class ZombiesOnCar
 				}
 				
 				adjustPos = (hitPower/maxHealth) * healthBarMaxOffset;
-				if(UserPrefs.isBlood == me)
+				if(UserPrefs.isBlood)
 				displayBloodSpots(leftRear , true);
 				displayHealthBar(leftRear,adjustPos);
 			}
@@ -659,13 +653,12 @@ public class ZombiesOnCar
 					leftFrontHealth = 0;
 				}
 				adjustPos = (hitPower/maxHealth) * healthBarMaxOffset;
-				if(UserPrefs.isBlood == me)
+				if(UserPrefs.isBlood)
 				displayBloodSpots(leftFront , true);
 				displayHealthBar(leftFront,adjustPos);
 			}
 		}
 		
-		Hurdle hurdle = null;
 		int i = UserPrefs.TravelFactor;
 		i = (int)(i/4.5f);
 		
@@ -673,7 +666,7 @@ public class ZombiesOnCar
 		{
 			leftFrontPower = 0;
 			leftFrontHealth = 0;
-			obj = toggleHealthBar(false, leftFront);
+			toggleHealthBar(false, leftFront);
 			if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Tutorial)
 				if(!vehicleMovementPC.isCollision)
 				{
@@ -723,7 +716,7 @@ public class ZombiesOnCar
 		{
 			leftRearPower = 0;
 			leftRearHealth = 0;
-			obj = toggleHealthBar(false, leftRear);
+			toggleHealthBar(false, leftRear);
 			if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Tutorial)
 				if(!vehicleMovementPC.isCollision)
 				{
@@ -760,7 +753,6 @@ public class ZombiesOnCar
 	
 	public virtual void displayBloodSpots( Transform zombie , bool isLeft)
 	{
-		bool me = true;
 		zombieposition = zombie.position;
 		Transform objectClone = (Transform)UnityEngine.Object.Instantiate(zombieBloodPrefeb , zombie.position , Quaternion.identity);
 		objectClone.localPosition = new Vector3(objectClone.localPosition.x + 1 , objectClone.localPosition.y + 3 , objectClone.localPosition.z);
@@ -769,9 +761,9 @@ public class ZombiesOnCar
 		v = -1;
 		else if(!isLeft && !byHitByCar)
 		v = 1;
-		else if(isLeft && byHitByCar == me)
+		else if(isLeft && byHitByCar)
 		v = 1;
-		else if(!isLeft && byHitByCar == me)
+		else if(!isLeft && byHitByCar)
 		v = -1;
 		
 		if(objectClone.GetChildCount() > 0)
@@ -782,8 +774,7 @@ public class ZombiesOnCar
 			tr.particleEmitter.emitterVelocityScale=10.0f;
 			if(!byHitByCar)
 			{
-				int translation = tempSpeed; 
-				tr.particleEmitter.worldVelocity = new Vector3( tr.particleEmitter.worldVelocity.x , tr.particleEmitter.worldVelocity.y ,translation);
+				tr.particleEmitter.worldVelocity = new Vector3( tr.particleEmitter.worldVelocity.x , tr.particleEmitter.worldVelocity.y ,tempSpeed);
 			}
 			else
 			byHitByCar = false;
@@ -796,13 +787,10 @@ public class ZombiesOnCar
 	
 	public virtual int hitRightSideZombies( float hitPower , float hitHealth  , int side)
 	{
-		bool me = true;
-		
-		float adjustPos = default(float);
-		object obj = null;
+		float adjustPos = 0;
 		int killcount = 0;
 		
-		if(UserPrefs.isSound == me)
+		if(UserPrefs.isSound)
 		if(CountDown.counter != 0)
 		soundMangerObject1 = GameObject.Find("SoundManager");
 		
@@ -831,7 +819,7 @@ public class ZombiesOnCar
 					rightRearHealth = 0;
 				}
 				adjustPos = (hitPower/maxHealth) * healthBarMaxOffset;
-				if(UserPrefs.isBlood == me)
+				if(UserPrefs.isBlood)
 				displayBloodSpots(rightRear , false);
 				displayHealthBar(rightRear,adjustPos);
 			}
@@ -860,13 +848,12 @@ public class ZombiesOnCar
 					rightFrontHealth = 0;
 				}
 				adjustPos = (hitPower/maxHealth) * healthBarMaxOffset;
-				if(UserPrefs.isBlood == me)
+				if(UserPrefs.isBlood)
 				displayBloodSpots(rightFront , false);
 				displayHealthBar(rightFront ,adjustPos);
 			}
 		}
 		
-		Hurdle hurdle = null;
 		int i = UserPrefs.TravelFactor;
 		i = (int)(i/4.5f);
 		
@@ -874,7 +861,7 @@ public class ZombiesOnCar
 		{
 			rightFrontPower = 0;
 			rightFrontHealth = 0;
-			obj = toggleHealthBar(false, rightFront);
+			toggleHealthBar(false, rightFront);
 			if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume ||  GameState.gameState == GameStatus.Tutorial)
 				if(!vehicleMovementPC.isCollision)
 				{
@@ -910,7 +897,7 @@ public class ZombiesOnCar
 		{
 			rightRearPower = 0;
 			rightRearHealth = 0;
-			obj = toggleHealthBar(false, rightRear);
+			toggleHealthBar(false, rightRear);
 			if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Tutorial)
 				if(!vehicleMovementPC.isCollision)
 				{
