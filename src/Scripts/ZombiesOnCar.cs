@@ -420,7 +420,7 @@ public class ZombiesOnCar
 			zombie.localPosition = vectorcar- new Vector3(0.2f , 0 , 0.2f);
 			else if(zombie.name == "fatzombie(Clone)")
 			zombie.localPosition = vectorcar- new Vector3(0.4f , 0 , 0.6f);
-			zombie.localRotation = Quaternion.Euler(0,(float)rotationY,(float)rotationY);
+			zombie.localRotation = Quaternion.Euler(0,rotationY,rotationY);
 			toggleHealthBar(true ,leftFront  );
 			leftFrontPower = maxPower;
 			leftFrontHealth = maxHealth;
@@ -454,7 +454,7 @@ public class ZombiesOnCar
 			zombie.localPosition = vectorcar- new Vector3(0.2f , 0 , 0.2f);
 			else if(zombie.name == "fatzombie(Clone)")
 			zombie.localPosition = vectorcar- new Vector3(0.4f , 0 , 0.6f);
-			zombie.localRotation = Quaternion.Euler(0,(float)rotationY,(float)rotationY);
+			zombie.localRotation = Quaternion.Euler(0,rotationY,rotationY);
 			toggleHealthBar(true ,leftRear  );
 			leftRearPower = maxPower;
 			leftRearHealth = maxHealth;
@@ -492,7 +492,7 @@ public class ZombiesOnCar
 			zombie.localPosition = vectorcar- new Vector3(-0.2f , 0 , 0.2f);
 			else if(zombie.name == "fatzombie(Clone)")
 			zombie.localPosition = vectorcar- new Vector3(-0.4f , 0 , 0.6f);
-			zombie.localRotation = Quaternion.Euler(0,(float)rotationY,(float)rotationY);
+			zombie.localRotation = Quaternion.Euler(0,rotationY,rotationY);
 			toggleHealthBar(true ,rightFront  );
 			rightFrontPower = maxPower;
 			rightFrontHealth = maxHealth;
@@ -519,7 +519,7 @@ public class ZombiesOnCar
 			zombie.localPosition = vectorcar- new Vector3(-0.2f , 0 , 0.2f);
 			else if(zombie.name == "fatzombie(Clone)")
 			zombie.localPosition = vectorcar- new Vector3(-0.4f , 0 , 0.6f);
-			zombie.localRotation = Quaternion.Euler(0,(float)rotationY,(float)rotationY);
+			zombie.localRotation = Quaternion.Euler(0,rotationY,rotationY);
 			toggleHealthBar(true ,rightRear  );
 			rightRearPower = maxPower;
 			rightRearHealth = maxHealth;
