@@ -83,20 +83,20 @@ public class ZombiesOnCar
 	
 	public virtual bool toggleHealthBar( bool status ,Transform zombie)
 	{
-		int hitten = 0;
+		int found = 0;
 		for( int i = 0 ; i < zombie.GetChildCount() ; i++)
 		{
 			if(zombie.GetChild(i).name == "HealthBar")
 			{
 				zombie.GetChild(i).renderer.enabled = status;
-				hitten = 1;
+				found = 1;
 				Vector2 offset = zombie.GetChild(i).renderer.material.mainTextureOffset;
 				offset.x = 0;
 				zombie.GetChild(i).renderer.material.mainTextureOffset = offset;
 				break;
 			}
 		}
-		if( hitten == 0)
+		if( found == 0)
 		return false;
 		else
 		return true;
@@ -155,36 +155,36 @@ public class ZombiesOnCar
 	
 	public virtual int gunFireAction ( int side , float gunPower ) 
 	{
-		int returnForce = 0;
+		int knockedOff = 0;
 		if(side == 1)
 		{
-			returnForce = hitLeftSideZombies(gunPower , 0 , 1);
+			knockedOff = hitLeftSideZombies(gunPower , 0 , 1);
 		}
 		else if(side == 2)
 		{
-			returnForce = hitLeftSideZombies(gunPower , 0 , 2);
+			knockedOff = hitLeftSideZombies(gunPower , 0 , 2);
 		}
 		else if(side == 3)
 		{
-			returnForce = hitRightSideZombies(gunPower , 0 , 1);
+			knockedOff = hitRightSideZombies(gunPower , 0 , 1);
 		}
 		else if(side == 4)
 		{
-			returnForce = hitRightSideZombies(gunPower , 0 , 2);
+			knockedOff = hitRightSideZombies(gunPower , 0 , 2);
 		}
-		return returnForce;
+		return knockedOff;
 	}
 	
 	bool isVehicleMissed(float vehicle , float zombie)
 	{
-		bool flag = false;
-		float temp = Mathf.Abs(vehicle - ZombiezPosition);
-		float temp2 = Mathf.Abs(vehicle - zombie);
+		bool missed = false;
+		float distanceFromJump = Mathf.Abs(vehicle - ZombiezPosition);
+		float distanceFromZombie = Mathf.Abs(vehicle - zombie);
 		
-		if(temp > 30 && temp2 < 7)
-		flag = true;
+		if(distanceFromJump > 30 && distanceFromZombie < 7)
+		missed = true;
 		
-		return flag;
+		return missed;
 	}
 	
 	Vector3 findCorners( Transform vehicle , bool isLeft)
@@ -237,14 +237,14 @@ public class ZombiesOnCar
 	
 	bool isOnVehicelNow( Transform zombie , Vector3 jumpCarPoints)
 	{
-		bool flag = false;
+		bool onVehicle = false;
 		float X = Mathf.Abs(localVector.x - jumpCarPoints.x);
 		float Z = Mathf.Abs(localVector.z - jumpCarPoints.z);
 		if(X <= (0) && Z <= (0))
 		{
-			flag = true;
+			onVehicle = true;
 		}
-		return flag;
+		return onVehicle;
 	}
 	
 	public virtual Hurdle Jump( Hurdle hurdle , Transform vehicleTranform , bool isLeft)
@@ -376,18 +376,18 @@ public class ZombiesOnCar
 				zombie.animation.Stop();
 			}
 			
-			float x = vehiclePosition.z + tempSpeed/GUIMaker.rollover_rate;
-			zombie.position = new Vector3(zombie.position.x , zombie.position.y , x);
+			float posZ = vehiclePosition.z + tempSpeed/GUIMaker.rollover_rate;
+			zombie.position = new Vector3(zombie.position.x , zombie.position.y , posZ);
 			
 			if(vehiclePosition.x >= 0)
 			{
-				float x1 = zombie.position.x + tempSpeed*Time.deltaTime * 10;
-				zombie.position = new Vector3(x1,zombie.position.y,zombie.position.z);
+				float posX = zombie.position.x + tempSpeed*Time.deltaTime * 10;
+				zombie.position = new Vector3(posX,zombie.position.y,zombie.position.z);
 			}
 			else
 			{
-				float x1 = zombie.position.x - tempSpeed*Time.deltaTime * 10;
-				zombie.position = new Vector3(x1,zombie.position.y,zombie.position.z);
+				float posX = zombie.position.x - tempSpeed*Time.deltaTime * 10;
+				zombie.position = new Vector3(posX,zombie.position.y,zombie.position.z);
 			}
 			hurdle.state = HurdleState.Dead;
 		}
@@ -595,7 +595,7 @@ public class ZombiesOnCar
 	public virtual int hitLeftSideZombies( float hitPower , float hitHealth  , int side)
 	{
 		float adjustPos = 0;
-		int killcount = 4;
+		int knockedOff = 4;
 		
 		if(leftRearPower > 0)
 		{
@@ -659,8 +659,8 @@ public class ZombiesOnCar
 			}
 		}
 		
-		int i = UserPrefs.TravelFactor;
-		i = (int)(i/4.5f);
+		int offsetZ = UserPrefs.TravelFactor;
+		offsetZ = (int)(offsetZ/4.5f);
 		
 		if(((leftFrontPower <= 0 && leftFront != null) || (leftFrontHealth <= 0 && leftFront != null)))
 		{
@@ -670,13 +670,13 @@ public class ZombiesOnCar
 			if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Tutorial)
 				if(!vehicleMovementPC.isCollision)
 				{
-					float posZ = leftFront.transform.position.z + i;
+					float posZ = leftFront.transform.position.z + offsetZ;
 					leftFront.transform.position = new Vector3(leftFront.transform.position.x , leftFront.transform.position.y , posZ);
 					
 					if(UserPrefs.vehicleSelected == Vehicles.Formula1 || UserPrefs.vehicleSelected == Vehicles.SportsCar)
 					{
-						float y1 = leftFront.transform.position.y + 1;
-						leftFront.transform.position = new Vector3(leftFront.transform.position.x , y1 , leftFront.transform.position.z);
+						float posY = leftFront.transform.position.y + 1;
+						leftFront.transform.position = new Vector3(leftFront.transform.position.x , posY , leftFront.transform.position.z);
 					}
 					if(Weapons.CurrentSelectedWeapon == "Minigun")
 						PlayerPreferences.minigunKillCount++;
@@ -710,7 +710,7 @@ public class ZombiesOnCar
 			forceLeftFront = 0;
 			gunFireScript.updateFireButtons(1 , false);
 			zombieKillCount++;
-			killcount++;
+			knockedOff++;
 		}
 		if(((leftRearPower <= 0 && leftRear != null) || (leftRearHealth <= 0 && leftRear != null)))
 		{
@@ -720,13 +720,13 @@ public class ZombiesOnCar
 			if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Tutorial)
 				if(!vehicleMovementPC.isCollision)
 				{
-					float posZ = leftRear.transform.position.z + i;
+					float posZ = leftRear.transform.position.z + offsetZ;
 					leftRear.transform.position = new Vector3(leftRear.transform.position.x , leftRear.transform.position.y , posZ);
 					
 					if(UserPrefs.vehicleSelected == Vehicles.Formula1 || UserPrefs.vehicleSelected == Vehicles.SportsCar)
 					{
-						float y1 = leftRear.transform.position.y + 1;
-						leftRear.transform.position = new Vector3(leftRear.transform.position.x , y1 , leftRear.transform.position.z);
+						float posY = leftRear.transform.position.y + 1;
+						leftRear.transform.position = new Vector3(leftRear.transform.position.x , posY , leftRear.transform.position.z);
 					}
 					if(Weapons.CurrentSelectedWeapon == "Minigun")
 						PlayerPreferences.minigunKillCount++;
@@ -746,9 +746,9 @@ public class ZombiesOnCar
 			forceLeftRear = 0;
 			gunFireScript.updateFireButtons(2 , false);
 			zombieKillCount++;
-			killcount += 2;
+			knockedOff += 2;
 		}
-		return killcount;
+		return knockedOff;
 	}
 	
 	public virtual void displayBloodSpots( Transform zombie , bool isLeft)
@@ -756,15 +756,15 @@ public class ZombiesOnCar
 		zombieposition = zombie.position;
 		Transform objectClone = (Transform)UnityEngine.Object.Instantiate(zombieBloodPrefeb , zombie.position , Quaternion.identity);
 		objectClone.localPosition = new Vector3(objectClone.localPosition.x + 1 , objectClone.localPosition.y + 3 , objectClone.localPosition.z);
-		int v = 1;
+		int direction = 1;
 		if(isLeft && !byHitByCar)
-		v = -1;
+		direction = -1;
 		else if(!isLeft && !byHitByCar)
-		v = 1;
+		direction = 1;
 		else if(isLeft && byHitByCar)
-		v = 1;
+		direction = 1;
 		else if(!isLeft && byHitByCar)
-		v = -1;
+		direction = -1;
 		
 		if(objectClone.GetChildCount() > 0)
 		{
@@ -778,7 +778,7 @@ public class ZombiesOnCar
 			}
 			else
 			byHitByCar = false;
-			int xVelocity =10*v ;
+			int xVelocity =10*direction ;
 			tr.particleEmitter.worldVelocity = new Vector3( xVelocity ,tr.particleEmitter.worldVelocity.y ,tr.particleEmitter.worldVelocity.z );
 		}
 		
@@ -788,7 +788,7 @@ public class ZombiesOnCar
 	public virtual int hitRightSideZombies( float hitPower , float hitHealth  , int side)
 	{
 		float adjustPos = 0;
-		int killcount = 0;
+		int knockedOff = 0;
 		
 		if(UserPrefs.isSound)
 		if(CountDown.counter != 0)
@@ -854,8 +854,8 @@ public class ZombiesOnCar
 			}
 		}
 		
-		int i = UserPrefs.TravelFactor;
-		i = (int)(i/4.5f);
+		int offsetZ = UserPrefs.TravelFactor;
+		offsetZ = (int)(offsetZ/4.5f);
 		
 		if(((rightFrontPower <= 0 && rightFront != null) || (rightFrontHealth <= 0 && rightFront != null)))
 		{
@@ -865,13 +865,13 @@ public class ZombiesOnCar
 			if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume ||  GameState.gameState == GameStatus.Tutorial)
 				if(!vehicleMovementPC.isCollision)
 				{
-					float posZ = rightFront.transform.position.z + i;
+					float posZ = rightFront.transform.position.z + offsetZ;
 					rightFront.transform.position = new Vector3(rightFront.transform.position.x , rightFront.transform.position.y , posZ);
 					
 					if(UserPrefs.vehicleSelected == Vehicles.Formula1 || UserPrefs.vehicleSelected == Vehicles.SportsCar)
 					{
-						float y1 = rightFront.transform.position.y + 1;
-						rightFront.transform.position = new Vector3(rightFront.transform.position.x , y1 , rightFront.transform.position.z);
+						float posY = rightFront.transform.position.y + 1;
+						rightFront.transform.position = new Vector3(rightFront.transform.position.x , posY , rightFront.transform.position.z);
 					}
 					if(Weapons.CurrentSelectedWeapon == "Minigun")
 						PlayerPreferences.minigunKillCount++;
@@ -891,7 +891,7 @@ public class ZombiesOnCar
 			forceRightFront = 0;
 			gunFireScript.updateFireButtons(3 , false);
 			zombieKillCount++;
-			killcount++;
+			knockedOff++;
 		}
 		if(((rightRearPower <= 0 && rightRear != null) || (rightRearHealth <= 0 && rightRear != null)))
 		{
@@ -901,13 +901,13 @@ public class ZombiesOnCar
 			if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Tutorial)
 				if(!vehicleMovementPC.isCollision)
 				{
-					float posZ = rightRear.transform.position.z + i;
+					float posZ = rightRear.transform.position.z + offsetZ;
 					rightRear.transform.position = new Vector3(rightRear.transform.position.x , rightRear.transform.position.y , posZ);
 					
 					if(UserPrefs.vehicleSelected == Vehicles.Formula1 || UserPrefs.vehicleSelected == Vehicles.SportsCar)
 					{
-						float y1 = rightRear.transform.position.y + 1;
-						rightRear.transform.position = new Vector3(rightRear.transform.position.x , y1 , rightRear.transform.position.z);
+						float posY = rightRear.transform.position.y + 1;
+						rightRear.transform.position = new Vector3(rightRear.transform.position.x , posY , rightRear.transform.position.z);
 					}
 					if(Weapons.CurrentSelectedWeapon == "Minigun")
 						PlayerPreferences.minigunKillCount++;
@@ -927,8 +927,8 @@ public class ZombiesOnCar
 			forceRightRear = 0;
 			gunFireScript.updateFireButtons(4 , false);
 			zombieKillCount++;
-			killcount += 2;
+			knockedOff += 2;
 		}
-		return killcount;
+		return knockedOff;
 	}
 }
