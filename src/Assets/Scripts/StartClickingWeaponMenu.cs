@@ -181,7 +181,7 @@ public class StartClickingWeaponMenu : MonoBehaviour
 		
 		WeaponCollection= new UnityScript.Lang.Array();
 		
-		Screen.sleepTimeout=-1;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		
 		if (PlayerPreferences.MiniGunLock == nombre && PlayerPreferences.M16NLock == nombre && PlayerPreferences.SniperLock == nombre)
 		{
@@ -344,8 +344,8 @@ public class StartClickingWeaponMenu : MonoBehaviour
 			descStyle.font = font2large;
 			detailsStyle.font = font5large;
 		}
-		GSheading.margin.left = (int) (Screen.width / 40); 
-		GSheading.margin.top = (int) (Screen.height / 32);
+		GSheading.margin.left = Screen.width / 40; 
+		GSheading.margin.top = Screen.height / 32;
 		
 		GSheading2.margin.left = (int) (Screen.width / 53.33);
 		
