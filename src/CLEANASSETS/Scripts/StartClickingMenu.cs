@@ -141,7 +141,7 @@ public class StartClickingMenu : MonoBehaviour
 
         //Game State
         GameState.gameState = GameStatus.Ready;
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         if (Screen.width == 480) {
             optionHead.font = font1small;
