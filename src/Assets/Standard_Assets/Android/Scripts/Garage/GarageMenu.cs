@@ -1004,11 +1004,11 @@ public String flurryErrorKey = "Error";
     {
         if (Input.touchCount > 0)
         {
-            Vector2 touch;
+            Vector2 delta;
             if (Input.GetTouch(0).phase == TouchPhase.Moved)
             {
-                touch = Input.GetTouch(0).deltaPosition;
-                scrollPosition.y = scrollPosition.y + touch.y;
+                delta = Input.GetTouch(0).deltaPosition;
+                scrollPosition.y = scrollPosition.y + delta.y;
 
             }
         }
