@@ -166,7 +166,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		FlurryAndroid.onPageView();
-		UnityEngine.Screen.sleepTimeout = -1;
+		UnityEngine.Screen.sleepTimeout = UnityEngine.SleepTimeout.NeverSleep;
 		if (!PlayerPreferences.isAmazon)
 		{
 			RRInappBillingPluginKit.InitInAppBillingSupport();
@@ -242,14 +242,13 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool active = true;
 		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 		{
 			PlayerPreferences.Save();
 			UnityEngine.Application.LoadLevel("MainMenu");
 		}
-		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(0f, 0f, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), this.bkgImageSize);
-		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(UnityEngine.Screen.width / 3.5f, (float)(UnityEngine.Screen.height / 8), (float)(UnityEngine.Screen.width / 3), (float)(UnityEngine.Screen.height / 8)));
+		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(0f, 0f, UnityEngine.Screen.width, UnityEngine.Screen.height), this.bkgImageSize);
+		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(UnityEngine.Screen.width / 3.5f, UnityEngine.Screen.height / 8, UnityEngine.Screen.width / 3, UnityEngine.Screen.height / 8));
 		if (UnityEngine.Screen.width == 480)
 		{
 			UnityEngine.GUILayout.Label("\n\tHere are your achievements.\n\t\tCongrats.", this.pageNoteStyle, new UnityEngine.GUILayoutOption[]
@@ -261,7 +260,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 			{});
 		}
 		UnityEngine.GUILayout.EndArea();
-		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(UnityEngine.Screen.width - (UnityEngine.Screen.width / 6.5f + UnityEngine.Screen.width / 5), (float)(UnityEngine.Screen.height / 30), UnityEngine.Screen.width / 3.25f, UnityEngine.Screen.height / 4f));
+		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(UnityEngine.Screen.width - (UnityEngine.Screen.width / 6.5f + UnityEngine.Screen.width / 5), UnityEngine.Screen.height / 30, UnityEngine.Screen.width / 3.25f, UnityEngine.Screen.height / 4f));
 		if (UnityEngine.GUILayout.Button(string.Empty, this.logoStyle, new UnityEngine.GUILayoutOption[]
 		{
 			UnityEngine.GUILayout.Width(UnityEngine.Screen.width / 3.25f),
@@ -298,7 +297,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		}), this.noteStyle3, new UnityEngine.GUILayoutOption[]
 		{});
 		UnityEngine.GUILayout.EndHorizontal();
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 27f, UnityEngine.Screen.height / 5.5f, (float)(UnityEngine.Screen.width / 5), UnityEngine.Screen.height / 24f), this.progressBarEmpty);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 27f, UnityEngine.Screen.height / 5.5f, UnityEngine.Screen.width / 5, UnityEngine.Screen.height / 24f), this.progressBarEmpty);
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 27f, UnityEngine.Screen.height / 5.5f, UnityEngine.Screen.width / 5 * UnityEngine.Mathf.Clamp01(PlayerPreferences.progress / 100), UnityEngine.Screen.height / 24f), this.progressBarFull);
 		UnityEngine.GUILayout.EndVertical();
 		UnityEngine.GUILayout.BeginHorizontal(new UnityEngine.GUILayoutOption[]
@@ -337,7 +336,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(UnityEngine.Screen.width / 20f, UnityEngine.Screen.height / 3.75f, UnityEngine.Screen.width / 1.12f, UnityEngine.Screen.height / 2.25f));
 		this.scrollPosition = UnityEngine.GUILayout.BeginScrollView(this.scrollPosition, new UnityEngine.GUILayoutOption[]
 		{
-			UnityEngine.GUILayout.Width((float)(UnityEngine.Screen.width - UnityEngine.Screen.width / 9)),
+			UnityEngine.GUILayout.Width(UnityEngine.Screen.width - UnityEngine.Screen.width / 9),
 			UnityEngine.GUILayout.Height(UnityEngine.Screen.height / 2.45f)
 		});
 		UnityEngine.GUILayout.BeginHorizontal(new UnityEngine.GUILayoutOption[]
@@ -370,7 +369,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Completing Tutorial", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH1Lock == active)
+		if (PlayerPreferences.ACH1Lock)
 		{
 			UnityEngine.GUILayout.Label("5 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -410,7 +409,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive over 10 miles total", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH2Lock == active)
+		if (PlayerPreferences.ACH2Lock)
 		{
 			UnityEngine.GUILayout.Label("5 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -450,7 +449,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive over 50 miles total", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH3Lock == active)
+		if (PlayerPreferences.ACH3Lock)
 		{
 			UnityEngine.GUILayout.Label("10 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -490,7 +489,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive over 500 miles total", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH4Lock == active)
+		if (PlayerPreferences.ACH4Lock)
 		{
 			UnityEngine.GUILayout.Label("25 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -530,7 +529,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive over 2,451 miles total", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH5Lock == active)
+		if (PlayerPreferences.ACH5Lock)
 		{
 			UnityEngine.GUILayout.Label("100 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -570,7 +569,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Kill 50 zombies", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH6Lock == active)
+		if (PlayerPreferences.ACH6Lock)
 		{
 			UnityEngine.GUILayout.Label("5 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -610,7 +609,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Kill 500 zombies", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH7Lock == active)
+		if (PlayerPreferences.ACH7Lock)
 		{
 			UnityEngine.GUILayout.Label("10 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -650,7 +649,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Kill 2,000 zombies", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH8Lock == active)
+		if (PlayerPreferences.ACH8Lock)
 		{
 			UnityEngine.GUILayout.Label("25 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -690,7 +689,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Kill 10,000 zombies", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH9Lock == active)
+		if (PlayerPreferences.ACH9Lock)
 		{
 			UnityEngine.GUILayout.Label("50 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -730,7 +729,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Kill 200,000 zombies", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH10Lock == active)
+		if (PlayerPreferences.ACH10Lock)
 		{
 			UnityEngine.GUILayout.Label("100 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -770,7 +769,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Empty all 3 weapons while driving", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH11Lock == active)
+		if (PlayerPreferences.ACH11Lock)
 		{
 			UnityEngine.GUILayout.Label("5 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -810,7 +809,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Follow DwZ on Twitter", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH23Lock == active)
+		if (PlayerPreferences.ACH23Lock)
 		{
 			UnityEngine.GUILayout.Label("5 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -851,7 +850,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive 5 miles in a single run", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH12Lock == active)
+		if (PlayerPreferences.ACH12Lock)
 		{
 			UnityEngine.GUILayout.Label("5 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -891,7 +890,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive 10 miles in a single run", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH13Lock == active)
+		if (PlayerPreferences.ACH13Lock)
 		{
 			UnityEngine.GUILayout.Label("10 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -931,7 +930,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive 20 miles in a single run", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH14Lock == active)
+		if (PlayerPreferences.ACH14Lock)
 		{
 			UnityEngine.GUILayout.Label("20 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -971,7 +970,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive 50 miles in a single run", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH15Lock == active)
+		if (PlayerPreferences.ACH15Lock)
 		{
 			UnityEngine.GUILayout.Label("50 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -1011,7 +1010,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive 100 miles in a single run", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH16Lock == active)
+		if (PlayerPreferences.ACH16Lock)
 		{
 			UnityEngine.GUILayout.Label("100 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -1051,7 +1050,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive 10 miles, each, with all vehicles", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH17Lock == active)
+		if (PlayerPreferences.ACH17Lock)
 		{
 			UnityEngine.GUILayout.Label("20 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -1091,7 +1090,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Kill 5,000 zombies with the minigun", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH18Lock == active)
+		if (PlayerPreferences.ACH18Lock)
 		{
 			UnityEngine.GUILayout.Label("20 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -1131,7 +1130,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive some amount, 7 days in a row", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH19Lock == active)
+		if (PlayerPreferences.ACH19Lock)
 		{
 			UnityEngine.GUILayout.Label("10 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -1171,7 +1170,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Drive 5 miles each day, 5 days in a row", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH20Lock == active)
+		if (PlayerPreferences.ACH20Lock)
 		{
 			UnityEngine.GUILayout.Label("25 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -1211,7 +1210,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Kill 1000 zombies by driving over them", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH21Lock == active)
+		if (PlayerPreferences.ACH21Lock)
 		{
 			UnityEngine.GUILayout.Label("25 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -1251,7 +1250,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Like DwZ on Facebook", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH22Lock == active)
+		if (PlayerPreferences.ACH22Lock)
 		{
 			UnityEngine.GUILayout.Label("5 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
@@ -1291,7 +1290,7 @@ public class AchievementMenu : UnityEngine.MonoBehaviour
 		{});
 		UnityEngine.GUILayout.Label("Share at least once back to Facebook", this.noteStyle4, new UnityEngine.GUILayoutOption[]
 		{});
-		if (PlayerPreferences.ACH24Lock == active)
+		if (PlayerPreferences.ACH24Lock)
 		{
 			UnityEngine.GUILayout.Label("5 Coins Not Earned Yet", this.coinStatus, new UnityEngine.GUILayoutOption[]
 			{});
