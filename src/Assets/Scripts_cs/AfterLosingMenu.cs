@@ -640,8 +640,8 @@ public class AfterLosingMenu : MonoBehaviour {
 						GUILayout.EndArea();
 						
 						GUILayout.BeginVertical(GUIStyle.none, GUILayout.Width(Screen.width/2.5f), GUILayout.Height(Screen.height/2f));
-						GUILayout.BeginArea(new Rect(Screen.width-(Screen.width/6.5f+Screen.width/5), (float)(Screen.height/30), (float)(Screen.width/3), Screen.height/3.5f));
-					    if(GUILayout.Button(string.Empty, logoStyle, GUILayout.Width((float)(Screen.width/3)), GUILayout.Height(Screen.height/3.5f))) {
+						GUILayout.BeginArea(new Rect(Screen.width-(Screen.width/6.5f+Screen.width/5), Screen.height/30, Screen.width/3, Screen.height/3.5f));
+					    if(GUILayout.Button(string.Empty, logoStyle, GUILayout.Width(Screen.width/3), GUILayout.Height(Screen.height/3.5f))) {
 							PlayerPreferences.isRevived = false;
 							PlayerPreferences.reviveFromTutorial = false;
 							isReviveCanceled = false;
@@ -953,7 +953,7 @@ public class AfterLosingMenu : MonoBehaviour {
 		    GUILayout.EndHorizontal();
 		    GUILayout.BeginHorizontal();
 		    GUILayout.FlexibleSpace();
-		        if(GUILayout.Button(string.Empty, shareAchievementBtn, GUILayout.Width((float)(Screen.width/3)), GUILayout.Height((float)(Screen.height/8)))) {
+		        if(GUILayout.Button(string.Empty, shareAchievementBtn, GUILayout.Width(Screen.width/3), GUILayout.Height(Screen.height/8))) {
 		            if(caseTurn == 1) {
 						if(!PlayerPreferences.isAmazon)
 							RRSocialNetworkPluginKit.postToFacebookWall("I have completed the Tutorial and have earned the License to Kill achievement in Drive with Zombies on Android.");
@@ -1078,7 +1078,7 @@ public class AfterLosingMenu : MonoBehaviour {
 					PlayerPreferences.shareMaster = true;
 		        }
 		    GUILayout.FlexibleSpace();
-		        if(GUILayout.Button(string.Empty, continueBtn, GUILayout.Width((float)(Screen.width/5.5)), GUILayout.Height((float)(Screen.height/9)))) {
+		        if(GUILayout.Button(string.Empty, continueBtn, GUILayout.Width((float)(Screen.width/5.5)), GUILayout.Height(Screen.height/9))) {
 					AchievementRequestLocked = false;
 					achNameX = "-999";
 					tempAchNameX = "-999";
