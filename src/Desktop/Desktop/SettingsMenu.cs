@@ -57,7 +57,7 @@ public class SettingsMenu : MonoBehaviour
     {
 
     FlurryAndroid.onPageView();
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
       
         checkButtonHeight = (int)(Screen.height / 13.5);
 
@@ -80,26 +80,26 @@ public class SettingsMenu : MonoBehaviour
 
         labelstyle1.margin.left = (int)(Screen.width / 47.5);
         labelstyle1.margin.right = (int)(Screen.width / 52.5);
-        labelstyle1.margin.top = (int)(Screen.height / 90);
+        labelstyle1.margin.top = Screen.height / 90;
 
-        nameStyle.margin.right = (int)(Screen.width / 145 );
-        nameStyle.margin.top = (int)(Screen.height / 90 );
+        nameStyle.margin.right = Screen.width / 145;
+        nameStyle.margin.top = Screen.height / 90;
 
 
         labelstyle2.margin.left = (int)(Screen.width / 47.5);
         labelstyle2.margin.right = (int)(Screen.width / 52.5);
 
-        labelstyle2.margin.top = (int)(Screen.height / 90);
+        labelstyle2.margin.top = Screen.height / 90;
 
         soundlabelstyle.margin.left = (int)(Screen.width / 47.5);
-        soundlabelstyle.margin.top = (int)(Screen.height / 50);
+        soundlabelstyle.margin.top = Screen.height / 50;
 
         bloodlabelstyle.margin.left = (int)(Screen.width / 47.5);
-        bloodlabelstyle.margin.top = (int)(Screen.height / 50);
+        bloodlabelstyle.margin.top = Screen.height / 50;
 
 
         drivelabelstyle.margin.left = (int)(Screen.width / 47.5);
-        drivelabelstyle.margin.top = (int)(Screen.height / 50);
+        drivelabelstyle.margin.top = Screen.height / 50;
 
 
 
@@ -120,23 +120,23 @@ public class SettingsMenu : MonoBehaviour
 
         labelstyle1.margin.left = (int)(Screen.width / 22.5);
         labelstyle1.margin.right = (int)(Screen.width / 52.5);
-        labelstyle1.margin.top = (int)(Screen.height / 90);
+        labelstyle1.margin.top = Screen.height / 90;
 
-        nameStyle.margin.right = (int)(Screen.width / 145 );
-        nameStyle.margin.top = (int)(Screen.height / 90 );
+        nameStyle.margin.right = Screen.width / 145;
+        nameStyle.margin.top = Screen.height / 90;
 
         labelstyle2.margin.left = (int)(Screen.width / 22.5);
         labelstyle2.margin.right = (int)(Screen.width / 52.5);
 
         soundlabelstyle.margin.left = (int)(Screen.width / 22.5);
-        soundlabelstyle.margin.top = (int)(Screen.height / 90);
+        soundlabelstyle.margin.top = Screen.height / 90;
 
         bloodlabelstyle.margin.left = (int)(Screen.width / 22.5);
-        bloodlabelstyle.margin.top = (int)(Screen.height / 90);
+        bloodlabelstyle.margin.top = Screen.height / 90;
 
 
         drivelabelstyle.margin.left = (int)(Screen.width / 22.5);
-        drivelabelstyle.margin.top = (int)(Screen.height / 90);
+        drivelabelstyle.margin.top = Screen.height / 90;
 
     }
 
