@@ -82,7 +82,7 @@ public class Leaderboard : MonoBehaviour {
 		waitingSign = itemTexture[0];
 		
 		//  setting up font following te size of the device screen
-		todaybtn.margin.left = (int)(Screen.width/16);
+		todaybtn.margin.left = Screen.width/16;
 		if(Screen.width == 480)
 		{ 
 			noteStyle.font = font1small;
@@ -283,10 +283,10 @@ public class Leaderboard : MonoBehaviour {
 				{	
 					if(i < usersNamePool.length)
 					{
-						float tempFloat = RuntimeServices.UnboxSingle(usersMilesDrivenPool[i]);
+						float milesDriven = RuntimeServices.UnboxSingle(usersMilesDrivenPool[i]);
 						GUILayout.BeginHorizontal();
 						GUILayout.Label("\t\t" + (i+1) + ". ", recordStyle);
-						GUILayout.Label(" " + tempFloat.ToString("F1"), recordValueStyle);
+						GUILayout.Label(" " + milesDriven.ToString("F1"), recordValueStyle);
 						GUILayout.Label(" - " + usersNamePool[i], recordStyle);
 						GUILayout.EndHorizontal();
 					}
@@ -298,10 +298,10 @@ public class Leaderboard : MonoBehaviour {
 				{	
 					if(i < usersNamePool.length)
 					{
-						float tempFloat = RuntimeServices.UnboxSingle(usersMilesDrivenPool[i]);
+						float milesDriven = RuntimeServices.UnboxSingle(usersMilesDrivenPool[i]);
 						GUILayout.BeginHorizontal();
 						GUILayout.Label("\t" + (i+1) + ". ", recordStyle);
-						GUILayout.Label(" " + tempFloat.ToString("F1"), recordValueStyle);
+						GUILayout.Label(" " + milesDriven.ToString("F1"), recordValueStyle);
 						GUILayout.Label(" - " + usersNamePool[i], recordStyle);
 						GUILayout.EndHorizontal();
 					}
@@ -386,7 +386,7 @@ public class Leaderboard : MonoBehaviour {
 		{
 			for( int i = 0; usersNamePool.length > 0; i++ )
 			{
-				object temp = usersNamePool.shift();
+				usersNamePool.shift();
 			}
 		}
 		usersKillsPool = new Array();
@@ -420,38 +420,31 @@ public class Leaderboard : MonoBehaviour {
 				{
 					if(reader.Name == "rank")
 					{
-						string tempMyRank = reader.ReadString();
-						myRank = int.Parse(tempMyRank);
+						myRank = int.Parse(reader.ReadString());
 					}
 					if(reader.Name == "total")
 					{
-						string tempTotalRec = reader.ReadString();
-						totalRec = int.Parse(tempTotalRec);
+						totalRec = int.Parse(reader.ReadString());
 					}
 					if(reader.Name == "best" && mainTabType == MainTab.MILES)
 					{
-						string tempMyBest = reader.ReadString();
-						myMiles = float.Parse(tempMyBest, CultureInfo.InvariantCulture);
+						myMiles = float.Parse(reader.ReadString(), CultureInfo.InvariantCulture);
 					}
 					if(reader.Name == "best" && mainTabType == MainTab.KILLS)
 					{
-						string tempMyBest = reader.ReadString();
-						myKills = int.Parse(tempMyBest);
+						myKills = int.Parse(reader.ReadString());
 					}
 					if(reader.Name == "name")
 					{
-						string tempName = reader.ReadString();
-						poolsLength = usersNamePool.unshift(tempName);
+						poolsLength = usersNamePool.unshift(reader.ReadString());
 					}
 					if(reader.Name == "kills")
 					{
-						string tempKills = reader.ReadString();
-						poolsLength = usersKillsPool.unshift(int.Parse(tempKills));
+						poolsLength = usersKillsPool.unshift(int.Parse(reader.ReadString()));
 					}
 					if(reader.Name == "miles")
 					{
-						string tempMiles = reader.ReadString();
-						poolsLength = usersMilesDrivenPool.unshift(float.Parse(tempMiles, CultureInfo.InvariantCulture));
+						poolsLength = usersMilesDrivenPool.unshift(float.Parse(reader.ReadString(), CultureInfo.InvariantCulture));
 					}
 				}
 				requestStatus = false;
