@@ -30,7 +30,7 @@ public class vehicleMovementPC : MonoBehaviour {
 	public bool byCollision;
 	public bool cameraLeftCheck;
 	// Use this for initialization
-	public new void Start () {			
+	public void Start () {			
 		countDownTimer = 10f;
 		temp = transform.position.y;
 		if (HUDScript == null) {
@@ -73,7 +73,7 @@ public class vehicleMovementPC : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	public new void Update () {				
+	public void Update () {				
 		if(Time.timeScale == 0 ||  GameState.gameState == GameStatus.Ready || 
 				GameState.gameState == GameStatus.Pause || GameState.gameState == GameStatus.AskQuit)
 			return;
@@ -242,7 +242,7 @@ public class vehicleMovementPC : MonoBehaviour {
 			}
 		}
 	}	
-	public new void cameraMovement()
+	public void cameraMovement()
 	{
 		if(transform.position.x > 10)
 		{
@@ -278,7 +278,7 @@ public class vehicleMovementPC : MonoBehaviour {
 		}
 		
 	}
-	public new void LateUpdate()
+	public void LateUpdate()
 	{
 		bool isTrue = true;
 		if(animationCheck == isTrue)
@@ -293,7 +293,7 @@ public class vehicleMovementPC : MonoBehaviour {
 		}
 	}
 	//Zombie Hit
-	public new void applyJoltAnimation(int angle,bool direction, bool onTriggerCheck)
+	public void applyJoltAnimation(int angle,bool direction, bool onTriggerCheck)
 	{
 		bool istrue = true;
 		if(direction == istrue)
@@ -376,7 +376,7 @@ public class vehicleMovementPC : MonoBehaviour {
 		
 	}
 	
-	public new void applyJolt(int angle,int duration,bool directionLeft) 
+	public void applyJolt(int angle,int duration,bool directionLeft) 
 	{
 		angle = Mathf.Abs(angle);
 		if(joltStatus == 0)
@@ -409,7 +409,7 @@ public class vehicleMovementPC : MonoBehaviour {
 	}  
 	float ag ;
 	float xDelta ;
-	public new void processJolt(int angle)
+	public void processJolt(int angle)
 	{
 		if(check == true)
 		{
