@@ -110,7 +110,7 @@ public class vehicleMovementPC : MonoBehaviour {
 			}
 			else
 			{
-				steer =(int)(newSteer/steerSmootheFactor);
+				steer =newSteer/steerSmootheFactor;
 				byCollision = false;
 			}
 			if(GameState.gameState == GameStatus.Tutorial && PlayerPreferences.tutorialStep == 1 && TutorialTransaction.movement == 2)
@@ -280,8 +280,7 @@ public class vehicleMovementPC : MonoBehaviour {
 	}
 	public void LateUpdate()
 	{
-		bool isTrue = true;
-		if(animationCheck == isTrue)
+		if(animationCheck)
 		{
 			
 			if(!animation.IsPlaying("left_down"))
@@ -295,13 +294,12 @@ public class vehicleMovementPC : MonoBehaviour {
 	//Zombie Hit
 	public void applyJoltAnimation(int angle,bool direction, bool onTriggerCheck)
 	{
-		bool istrue = true;
-		if(direction == istrue)
+		if(direction)
 		{
 			if(angle >= 5 && angle < 10)
 			{
 				animation.Play("left_normal_tilt");
-				if(onTriggerCheck == istrue)
+				if(onTriggerCheck)
 				joltStatus = 2;
 			}
 			if(angle >= 10 && angle <20)
@@ -340,7 +338,7 @@ public class vehicleMovementPC : MonoBehaviour {
 			if(angle >= 5 && angle < 10)
 			{
 				animation.Play("right_normal_tilt");
-				if(onTriggerCheck ==istrue)
+				if(onTriggerCheck)
 				joltStatus = 1;
 			}
 			if( angle >= 10 && angle<20)
