@@ -73,7 +73,7 @@ public class SmoothFollow : MonoBehaviour
 
         // to bypass gimball lock
         var currentRotation = Quaternion.Euler(26f, 360f, 360f);
-        if (vehicleMovementPC.check == true)
+        if (vehicleMovementPC.isTippingOver == true)
         {
             this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y,
                 this.transform.position.z + (50f * Time.deltaTime));

@@ -11,7 +11,7 @@ public class vehicleMovementPC : MonoBehaviour {
 	int currentSteer;
 	int steerFactor=45;
 	public int carTravelFactor;
-	public static bool check,animationCheck;
+	public static bool isTippingOver,animationCheck;
 	float multiplysteerX;
 	float multiplysteerY;
 	int variableUpCount;
@@ -384,38 +384,38 @@ public class vehicleMovementPC : MonoBehaviour {
 			int mass = (int)UserPrefs.mass;
 			joltAngle = angle;
 			impactDuration =duration;
-			ag = ((angle/impactDuration)*Time.deltaTime*60);
+			angleStep = ((angle/impactDuration)*Time.deltaTime*60);
 			xDelta = (0.01f*Time.deltaTime*60);
 			if(angle >= mass)
-				check = true;
+				isTippingOver = true;
 			if(directionLeft)
 			{
 				joltStatus = 2;
-				 ag = angle/impactDuration ;
+				 angleStep = angle/impactDuration ;
 		         xDelta = -0.01f*Time.deltaTime*60;
 				
 			}
 			else
 			{
 				joltStatus = 1;
-				   ag = (angle/impactDuration)*-1;
+				   angleStep = (angle/impactDuration)*-1;
 		           xDelta = 0.01f*Time.deltaTime*60;
 				
 			}
 			processJolt(angle);
 		}
 	}  
-	float ag ;
+	float angleStep ;
 	float xDelta ;
 	public void processJolt(int angle)
 	{
-		if(check == true)
+		if(isTippingOver == true)
 		{
 			if(transform.rotation.eulerAngles.z <= 90 || transform.rotation.eulerAngles.z >= 270)
 				carTravelFactor = 40;
 			else
 			{
-				check = false;
+				isTippingOver = false;
 				joltStatus = 0;
 				GameState.gameState = GameStatus.GameOver;
 				GameState.endState = EndStatus.ByZombies;

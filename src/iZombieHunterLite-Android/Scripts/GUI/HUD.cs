@@ -98,7 +98,7 @@ public class HUD : MonoBehaviour
 		soundMangerObject1 = GameObject.Find("SoundManager");
 		fuelCollectSound = GameObject.Find("FuelCollectSound");
 		GameState.gameState = GameStatus.Ready;
-		vehicleMovementPC.check = false;
+		vehicleMovementPC.isTippingOver = false;
 		vehicleSpeed = (int)UserPrefs.speed;
 		mileDisplayFactor = vehicleSpeed / GUIMaker.milesTravelFactorDiv;
 		GameObject killCountObject = GameObject.Find("ZombieKillCount");
