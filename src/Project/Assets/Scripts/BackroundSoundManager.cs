@@ -9,7 +9,7 @@ public class BackroundSoundManager : MonoBehaviour {
 	float soundLength;
 	
 	// Update is called once per frame
-	public new void Update () {
+	public void Update () {
 		soundLength += Time.deltaTime*0.5f;
 		if((GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Tutorial) && Time.timeScale != 0)
 		{
@@ -40,11 +40,11 @@ public class BackroundSoundManager : MonoBehaviour {
 		}
 	}
 	
-	public new void OnApplicationPause(bool pause) {
+	public void OnApplicationPause(bool pause) {
 		
 	}
 	
-	public new void Main()
+	public void Main()
 	{
 		bool isTrue = true;
 		if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Ready || GameState.gameState == GameStatus.Tutorial)

@@ -7,14 +7,14 @@ public class FPS : MonoBehaviour {
 	int frames  = 0; // Frames drawn over the interval
 	float timeleft;
 	
-	public  new void Start() {
+	public  void Start() {
 		if( !GetComponent<GUIText>()) {
 			enabled = false;
 		 	return;
 		}
 		timeleft = updateInterval;  
 	}
-	public new void Update()
+	public void Update()
 	{
 		timeleft -= Time.deltaTime;
 		accum += Time.timeScale/Time.deltaTime;

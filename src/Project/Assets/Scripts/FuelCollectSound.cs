@@ -6,15 +6,15 @@ public class FuelCollectSound : MonoBehaviour {
 	public AudioClip slurpingFuelSound;
 	public bool isPlayed;
 	// Use this for initialization
-	public new void Start () {
+	public void Start () {
 		audio.volume = PlayerPreferences.sound * 0.5f;
 	}
 	
 	// Update is called once per frame
-	public new void Update () {
+	public void Update () {
 	
 	}
-	public new void playSlurpingFuelSound()
+	public void playSlurpingFuelSound()
 	{
 		audio.loop = true;
 		audio.clip = slurpingFuelSound;
@@ -23,18 +23,18 @@ public class FuelCollectSound : MonoBehaviour {
 		
 	}
 	
-	public new void muteSound()
+	public void muteSound()
 	{
 		audio.Pause();
 	}
 	
-	public new void unMuteSound()
+	public void unMuteSound()
 	{
 		if(isPlayed)
 		audio.Play();
 	}
 	
-	public new void stopSlurpingSound()
+	public void stopSlurpingSound()
 	{
 		audio.clip = slurpingFuelSound;
 		audio.Stop();
@@ -42,7 +42,7 @@ public class FuelCollectSound : MonoBehaviour {
 		
 	}
 	
-	public new void Main()
+	public void Main()
 	{
 		
 	}

@@ -11,13 +11,13 @@ public class WheelRotation : MonoBehaviour {
 			
 	public static SteeringPosition steeringPosition = SteeringPosition.Center;
 	// Use this for initialization
-	public new void Start () {
+	public void Start () {
 		if(!firstWheel)
 			firstWheel = true;
 	}
 	
 	// Update is called once per frame
-	public new void Update () {
+	public void Update () {
 		if(Time.timeScale == 0 ||  
 		   GameState.gameState == GameStatus.Ready ||
 		   GameState.gameState == GameStatus.Pause ||
@@ -42,11 +42,11 @@ public class WheelRotation : MonoBehaviour {
 		}
 	}
 	
-	public new SteeringPosition getSide(float y) {
+	public SteeringPosition getSide(float y) {
 		return y < 2 ? SteeringPosition.Left : (y > 2 ? SteeringPosition.Right : SteeringPosition.Center);
 	}
 	
-	public new bool isNewSide(float y) {
+	public bool isNewSide(float y) {
 		SteeringPosition newSide = getSide (y);
 		if (steeringPosition != newSide) {
 			steeringPosition = newSide;

@@ -6,12 +6,12 @@ public class joltAnim : MonoBehaviour {
 	public Transform zombie;
 	public Transform suv;
 	// Use this for initialization
-	public new void Start () {
+	public void Start () {
 	
 	}
 	
 	// Update is called once per frame
-	public new void Update () {
+	public void Update () {
 		suv.animation.Play("normal_a_tilt_right");
 		zombie.animation.Play("jolt");
 		zombie.animation["jolt"].speed = 0.85f;
