@@ -56,8 +56,6 @@ public class CountDown : MonoBehaviour
 
     public void OnGUI()
     {
-        bool isTutorial = true;
-
         if (GameState.gameState == GameStatus.Ready )
         {
             if (!(isSWeapon ))
@@ -96,7 +94,7 @@ public class CountDown : MonoBehaviour
                 {
                     GameState.gameState = GameStatus.Tutorial;
                 }
-                else if (isResumed == false && PlayerPreferences.isTutorial == isTutorial )
+                else if (isResumed == false && PlayerPreferences.isTutorial )
                 {
                     GameState.gameState = GameStatus.Normal;
                     ((FuelCollectSound)fuelCollectSound.GetComponent (typeof(FuelCollectSound))).unMuteSound();

@@ -9,10 +9,9 @@ public class SoundManagerCar : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		bool boolean = true;
 		if ((GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Tutorial) && Time.timeScale != 0)
 		{
-			if ((!audio.isPlaying || !SoundSwitch.carSound) && UserPrefs.isSound == boolean)
+			if ((!audio.isPlaying || !SoundSwitch.carSound) && UserPrefs.isSound)
 			{
 				audio.volume = PlayerPreferences.@sound;
 				if (SoundSwitch.carSound)
@@ -21,7 +20,7 @@ public class SoundManagerCar : MonoBehaviour
 				}
 				else
 				{
-					if (audio.isPlaying == boolean)
+					if (audio.isPlaying)
 					{
 						audio.Stop();
 					}
@@ -32,7 +31,7 @@ public class SoundManagerCar : MonoBehaviour
 		{
 			if (Time.timeScale == 0 || GameState.gameState == GameStatus.GameOver || GameState.gameState == GameStatus.Pause || GameState.gameState == GameStatus.AskQuit || GameState.gameState == GameStatus.Ready || GameState.gameState == GameStatus.SwitchWeapon)
 			{
-				if (audio.isPlaying == boolean)
+				if (audio.isPlaying)
 				{
 					audio.Stop();
 				}
@@ -46,7 +45,6 @@ public class SoundManagerCar : MonoBehaviour
 
 	public virtual void Main()
 	{
-		bool boolean = true;
 		if (GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Ready || GameState.gameState == GameStatus.Tutorial)
 		{
 			if (GameState.gameState == GameStatus.Ready || Time.timeScale == 0)
@@ -60,7 +58,7 @@ public class SoundManagerCar : MonoBehaviour
 			
 			if (UserPrefs.vehicleSelected == Vehicles.Jeep)
 			{ 
-				if (UserPrefs.isSound == boolean)
+				if (UserPrefs.isSound)
 				{
 					audio.pitch = 1;
 					audio.Play();
@@ -71,7 +69,7 @@ public class SoundManagerCar : MonoBehaviour
 			{
 				if (UserPrefs.vehicleSelected == Vehicles.SportsCar)
 				{ 
-					if (UserPrefs.isSound == boolean)
+					if (UserPrefs.isSound)
 					{
 						audio.pitch = 2.5F;
 						audio.Play();
@@ -82,7 +80,7 @@ public class SoundManagerCar : MonoBehaviour
 				{
 					if (UserPrefs.vehicleSelected == Vehicles.Formula1)
 					{ 
-						if (UserPrefs.isSound == boolean)
+						if (UserPrefs.isSound)
 						{
 							audio.pitch = 2.8F;
 							audio.Play();
@@ -93,7 +91,7 @@ public class SoundManagerCar : MonoBehaviour
 					{
 						if (UserPrefs.vehicleSelected == Vehicles.SportyTruck)
 						{ 
-							if (UserPrefs.isSound == boolean)
+							if (UserPrefs.isSound)
 							{
 								audio.pitch = 0.8F;
 								audio.Play();
@@ -104,7 +102,7 @@ public class SoundManagerCar : MonoBehaviour
 						{
 							if (UserPrefs.vehicleSelected == Vehicles.Pickup)
 							{ 
-								if (UserPrefs.isSound == boolean)
+								if (UserPrefs.isSound)
 								{
 									audio.pitch = 0.6F;
 									audio.Play();
@@ -115,7 +113,7 @@ public class SoundManagerCar : MonoBehaviour
 							{
 								if (UserPrefs.vehicleSelected == Vehicles.AmericanClassic)
 								{ 
-									if (UserPrefs.isSound == boolean)
+									if (UserPrefs.isSound)
 									{
 										audio.pitch = 0.65F;
 										audio.Play();
@@ -126,7 +124,7 @@ public class SoundManagerCar : MonoBehaviour
 								{
 									if (UserPrefs.vehicleSelected == Vehicles.PoliceCar)
 									{ 
-										if (UserPrefs.isSound == boolean)
+										if (UserPrefs.isSound)
 										{
 											audio.pitch = 0.65F;
 											audio.Play();

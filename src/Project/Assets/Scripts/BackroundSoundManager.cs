@@ -46,9 +46,8 @@ public class BackroundSoundManager : MonoBehaviour {
 	
 	public void Main()
 	{
-		bool isTrue = true;
 		if(GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Ready || GameState.gameState == GameStatus.Tutorial)
-		if(UserPrefs.isSound == isTrue)
+		if(UserPrefs.isSound)
 		{
 		}
 	}
