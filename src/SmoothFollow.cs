@@ -54,7 +54,7 @@ public class SmoothFollow : MonoBehaviour
             this.distance = GUIMaker.cameraDistance;
 
         this.height = GUIMaker.cameraHeight;
-        Camera.main.fieldOfView = (float)GUIMaker.cameraView;
+        Camera.main.fieldOfView = GUIMaker.cameraView;
     }
 
     public virtual void LateUpdate()

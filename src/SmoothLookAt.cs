@@ -32,7 +32,7 @@ public class SmoothLookAt : MonoBehaviour
 
     public virtual void Start()
     {
-        if ((bool)this.rigidbody)
+        if (this.rigidbody)
             this.rigidbody.freezeRotation = true;
     }
 }

@@ -13,7 +13,7 @@ public class TutorialTransaction : MonoBehaviour
 	{
 		bool isTutorial = true;
 		movement = 1;
-		Rect inset = ((GUITexture)gameObject.guiTexture).pixelInset;
+		Rect inset = gameObject.guiTexture.pixelInset;
 		
 		if(Screen.width >= 800){
 			inset.x = -.5f*512;
@@ -31,7 +31,7 @@ public class TutorialTransaction : MonoBehaviour
 			inset.width = (Screen.width/1.5625f);
 			inset.height = (Screen.height/3.75f);
 		}
-		((GUITexture)gameObject.guiTexture).pixelInset = inset;
+		gameObject.guiTexture.pixelInset = inset;
 	}
 	
 	public virtual void Update ()
@@ -43,24 +43,24 @@ public class TutorialTransaction : MonoBehaviour
 			if(movement == 1)
 			{
 				Rect inset = gameObject.guiTexture.pixelInset;
-				inset.y = (float)(inset.y-100*Time.deltaTime); 
+				inset.y = inset.y-100*Time.deltaTime; 
 				gameObject.guiTexture.pixelInset = inset;
 				
-				if (((GUITexture)guiTexture).pixelInset.y <= -((GUITexture)guiTexture).pixelInset.height)
+				if (guiTexture.pixelInset.y <= -guiTexture.pixelInset.height)
 				{
 					movement = 2;
 				}
 			}else if(movement == 2)
 			{
-				Rect inset = ((GUITexture)guiTexture).pixelInset;
-				inset.y =  -((GUITexture)guiTexture).pixelInset.height;
-				((GUITexture)guiTexture).pixelInset = inset;
+				Rect inset = guiTexture.pixelInset;
+				inset.y =  -guiTexture.pixelInset.height;
+				guiTexture.pixelInset = inset;
 			}else if(movement == 3)
 			{
-				Rect inset = ((GUITexture)guiTexture).pixelInset;
-				inset.y = (float)(inset.y+100*Time.deltaTime); 
-				((GUITexture)guiTexture).pixelInset = inset;
-				if (((GUITexture)guiTexture).pixelInset.y >= 0)
+				Rect inset = guiTexture.pixelInset;
+				inset.y = inset.y+100*Time.deltaTime; 
+				guiTexture.pixelInset = inset;
+				if (guiTexture.pixelInset.y >= 0)
 				{
 					movement = 4;
 					
@@ -70,9 +70,9 @@ public class TutorialTransaction : MonoBehaviour
 				
 			}else if(movement == 4)
 			{
-				Rect inset = ((GUITexture)guiTexture).pixelInset;
-				inset.y = (float)0; 
-				((GUITexture)guiTexture).pixelInset = inset;
+				Rect inset = guiTexture.pixelInset;
+				inset.y = 0; 
+				guiTexture.pixelInset = inset;
 				if(PlayerPreferences.tutorialStep >= 9)
 				{
 					CountDown.isResumed=true;
@@ -91,9 +91,9 @@ public class TutorialTransaction : MonoBehaviour
 		}
 		if(GameState.gameState == GameStatus.GameOver)
 		{
-			Rect inset = ((GUITexture)guiTexture).pixelInset;
+			Rect inset = guiTexture.pixelInset;
 			inset.y = 0; 
-			((GUITexture)guiTexture).pixelInset = inset;
+			guiTexture.pixelInset = inset;
 			movement = 4;
 		}
 	}
@@ -106,39 +106,39 @@ public class TutorialTransaction : MonoBehaviour
 			switch (PlayerPreferences.tutorialStep)
 			{
 				case 1:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[0];
+					gameObject.guiTexture.texture = TutorialStepImage[0];
 					
 					break;
 				case 2:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[1];
+					gameObject.guiTexture.texture = TutorialStepImage[1];
 					
 					break;
 				case 3:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[2];
+					gameObject.guiTexture.texture = TutorialStepImage[2];
 					
 					break;
 				case 4:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[3];
+					gameObject.guiTexture.texture = TutorialStepImage[3];
 					
 					break;
 				case 5:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[4];
+					gameObject.guiTexture.texture = TutorialStepImage[4];
 					
 					break;
 				case 6:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[5];
+					gameObject.guiTexture.texture = TutorialStepImage[5];
 					
 					break;
 				case 7:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[6];
+					gameObject.guiTexture.texture = TutorialStepImage[6];
 					
 					break;
 				case 8:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[7];
+					gameObject.guiTexture.texture = TutorialStepImage[7];
 					
 					break;
 				default:
-					((GUITexture)gameObject.guiTexture).texture = TutorialStepImage[0];
+					gameObject.guiTexture.texture = TutorialStepImage[0];
 					break;
 				
 			}

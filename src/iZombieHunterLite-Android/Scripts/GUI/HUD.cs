@@ -122,7 +122,7 @@ public class HUD : MonoBehaviour
 		fuelConsumedGray = GameObject.Find("FuelGrayBar");
 		fuelMeter = GameObject.Find("FuelBG");
 		if (PlayerPreferences.isRevived) {
-			zombiesKilled = (int)(zombiesKilled + PlayerPreferences.killsBfRevive);
+			zombiesKilled = zombiesKilled + PlayerPreferences.killsBfRevive;
 			milesDriven += PlayerPreferences.milesBfRevive;
 			updateZombieKilledCount();
 			updateMilesTravelled();
@@ -226,7 +226,7 @@ public class HUD : MonoBehaviour
 	public virtual void ZombieKilled(int count)
 	{
 		if (GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Resume) {
-			zombiesKilled = (int)(zombiesKilled + count);
+			zombiesKilled = zombiesKilled + count;
 			updateZombieKilledCount();
 		}
 	}

@@ -13,7 +13,7 @@ public class PauseResume : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		if (GameState.gameState == GameStatus.Normal || GameState.gameState == GameStatus.Tutorial || GameState.gameState == GameStatus.Ready || GameState.gameState == GameStatus.Pause || GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.AskQuit) {
-			GUILayout.BeginArea(new Rect(30f, (float)(Screen.height - Screen.height / 7), 50, 50));
+			GUILayout.BeginArea(new Rect(30f, Screen.height - Screen.height / 7, 50, 50));
 			if (pause) {
 				if (GUILayout.Button(string.Empty, resumebtn, new GUILayoutOption[]
 				{
