@@ -9,29 +9,25 @@ public class TutorialInstruction : MonoBehaviour
         if (Screen.width >= 800)
         {
             int x = -64;
-            Vector2 _vector = guiText.pixelOffset;
-            float _vector__x = _vector.x = x;
-            Vector2 vector2;
-            guiText.pixelOffset = (vector2 = _vector);
+            Vector2 offsetForX = guiText.pixelOffset;
+            offsetForX.x = x;
+            guiText.pixelOffset = offsetForX;
             int y = -75;
-            Vector2 _vector_0 = guiText.pixelOffset;
-            float _vector__y = _vector_0.y = y;
-            Vector2 vector2_0;
-            guiText.pixelOffset = (vector2_0 = _vector_0);
+            Vector2 offsetForY = guiText.pixelOffset;
+            offsetForY.y = y;
+            guiText.pixelOffset = offsetForY;
             this.guiText.fontSize = 20;
         }
         else
         {
             float x = -(Screen.width / 12.5f);
-            Vector2 _vector = guiText.pixelOffset;
-            float _vector__x = _vector.x = x;
-            Vector2 vector2;
-            guiText.pixelOffset = (vector2 = _vector);
+            Vector2 offsetForX = guiText.pixelOffset;
+            offsetForX.x = x;
+            guiText.pixelOffset = offsetForX;
             float y = -(Screen.height / 6.4f);
-            Vector2 _vector_0 = guiText.pixelOffset;
-            float _vector__y = _vector_0.y = y;
-            Vector2 vector2_0;
-            guiText.pixelOffset = (vector2_0 = _vector_0);
+            Vector2 offsetForY = guiText.pixelOffset;
+            offsetForY.y = y;
+            guiText.pixelOffset = offsetForY;
             this.guiText.fontSize = 10;
         }
     }
