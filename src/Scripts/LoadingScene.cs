@@ -24,16 +24,15 @@ public class LoadingScene : MonoBehaviour {
 			noteStyle.font = font1large;
 		
 		noteStyle.margin.left = (int)(Screen.width/1.92f);
-		AsyncOperation async = null;
 		if(GameState.gameState == GameStatus.Ready)
 		{
 			UserPrefs.TravelFactor = RuntimeServices.UnboxInt32(UserPrefs.speed);
 			UserPrefs.SteerLimit = RuntimeServices.UnboxInt32(UserPrefs.steer);
-			async = Application.LoadLevelAsync("Main Scene");
+			Application.LoadLevelAsync("Main Scene");
 		}
 		else if(GameState.gameState == GameStatus.StageEnd)
 		{
-			async = Application.LoadLevelAsync("StageEnd");
+			Application.LoadLevelAsync("StageEnd");
 		}
 	}
 	
