@@ -174,7 +174,7 @@ public class GUIMaker : MonoBehaviour
     private string strpython_fireRate = (python_fireRate).ToString();
     private string strm60_fireRate = (m60_fireRate).ToString();
     private string strfireReloadDelay = (fireReloadDelay).ToString();
-    private string stringToEdit = (UserPrefs.TravelFactor).ToString();
+    private string stringToEditTravelFactor = (UserPrefs.TravelFactor).ToString();
     private string stringToEditsteerLimit = (UserPrefs.SteerLimit).ToString();
     private string stringToEditsteerFactor = (steerFactor).ToString();
     private string stringToEditsteerSmoothLimit = (steerSmoothLimit).ToString();
@@ -237,7 +237,7 @@ public class GUIMaker : MonoBehaviour
         strpython_fireRate = strpython_fireRate + string.Empty;
         strm60_fireRate = strm60_fireRate + string.Empty;
         strfireReloadDelay = strfireReloadDelay + string.Empty;
-        stringToEdit = stringToEdit + string.Empty;
+        stringToEditTravelFactor = stringToEditTravelFactor + string.Empty;
         stringToEditsteerLimit = stringToEditsteerLimit + string.Empty;
         stringToEditsteerFactor = stringToEditsteerFactor + string.Empty;
         stringToEditsteerSmoothLimit = stringToEditsteerSmoothLimit + string.Empty;
@@ -322,7 +322,7 @@ public class GUIMaker : MonoBehaviour
 
         fireReloadDelay = float.Parse(strfireReloadDelay);
 
-        UserPrefs.speed = (Speed)int.Parse(stringToEdit);
+        UserPrefs.speed = (Speed)int.Parse(stringToEditTravelFactor);
         UserPrefs.TravelFactor = (int)UserPrefs.speed;
 
         UserPrefs.steer = (Steer)int.Parse(stringToEditsteerLimit);
