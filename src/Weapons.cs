@@ -31,12 +31,11 @@ public class Weapons : MonoBehaviour
 
     public virtual void Update()
     {
-        var mobile = true;
         if (!PlayerPreferences.allGunsEmpty && this.testWeaponCount >= 3)
             PlayerPreferences.allGunsEmpty = true;
         if (GameState.gameState == GameStatus.Resume || GameState.gameState == GameStatus.Normal || (GameState.gameState == GameStatus.Tutorial && PlayerPreferences.tutorialStep == 4 && TutorialTransaction.movement == 2) || GameState.gameState == GameStatus.SwitchWeapon)
         {
-            if (UserPrefs.isMobile == mobile)
+            if (UserPrefs.isMobile)
             {
                 if (Input.touchCount > 0)
                     if (Input.GetTouch(0).phase == TouchPhase.Began)
